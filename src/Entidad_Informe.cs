@@ -1,7 +1,6 @@
 using BD;
 using PGNucleo;
 using PGNucleo.Clases.Areas.PGBuscador;
-using PGNucleo.Clases.Areas.PGConfig;
 using PGNucleo.Clases.Areas.PGConfigInforme;
 using System;
 using System.Collections.Generic;
@@ -11,9 +10,6 @@ using System.Xml;
 using System.Xml.Linq;
 using System.Xml.Serialization;
 using System.Linq.Expressions;
-using PGNucleo.Clases.Areas.PGVisor;
-using PGNucleo.Clases.Areas.PGDialogoInput;
-using PGNucleo.Clases.Areas.PGEditor;
 using Modulo_Informes.Properties;
 using System.Windows.Forms;
 

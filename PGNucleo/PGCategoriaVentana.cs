@@ -1,0 +1,33 @@
+using ComponentFactory.Krypton.Toolkit;
+
+namespace PGNucleo
+{
+    /// <summary>
+    /// One page of a PGVentana: its title in the navigator, the description shown above it and
+    /// the panel that holds its controls.
+    /// </summary>
+    public class PGCategoriaVentana
+    {
+        #region PROPIEDADES
+
+        /// <summary>Title listed in the window's navigator.</summary>
+        public string Titulo { get; set; }
+
+        /// <summary>Text shown above the page.</summary>
+        public string Descripcion { get; set; }
+
+        /// <summary>When true the description is prefixed by the title.</summary>
+        public bool IncluirTituloEnDescripcion { get; set; }
+
+        /// <summary>Zero-based number of the window's PanelCategoria used when Panel is not set.</summary>
+        public int NumPanel { get; set; }
+
+        /// <summary>The panel that holds the page's controls.</summary>
+        public KryptonPanel Panel { get; set; }
+
+        /// <summary>When true the page's controls cannot be edited.</summary>
+        public bool SoloLectura { get; set; }
+
+        #endregion
+    }
+}

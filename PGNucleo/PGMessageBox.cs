@@ -1,0 +1,54 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using PGNucleo.Properties;
+
+namespace PGNucleo
+{
+    /// <summary>Modal message dialog with Spanish buttons.</summary>
+    public class PGMessageBox : Form
+    {
+        #region Constructor
+
+        /// <summary>Builds the dialog with the message and one button per caption; the first one accepts, the last one cancels.</summary>
+        private PGMessageBox(string mensaje, string titulo, params (string Texto, DialogResult Resultado)[] botones)
+        {
+            Text = titulo;
+            FormBorderStyle = FormBorderStyle.FixedDialog;
+            MaximizeBox = MinimizeBox = ShowInTaskbar = false;
+            StartPosition = FormStartPosition.CenterParent;
+            var etiqueta = new Label { Text = mensaje, AutoSize = true, MaximumSize = new Size(400, 0), Location = new Point(15, 15) };
+            var panel = new FlowLayoutPanel { FlowDirection = FlowDirection.RightToLeft, Dock = DockStyle.Bottom, Height = 40, Padding = new Padding(5) };
+            for (int i = botones.Length - 1; i >= 0; i--)
+                panel.Controls.Add(new Button { Text = botones[i].Texto, DialogResult = botones[i].Resultado, Name = "_B" + botones[i].Resultado });
+            Controls.Add(etiqueta);
+            Controls.Add(panel);
+            AcceptButton = (IButtonControl)panel.Controls[botones.Length - 1];
+            CancelButton = (IButtonControl)panel.Controls[0];
+            ActiveControl = (Control)AcceptButton;
+            ClientSize = new Size(Math.Max(etiqueta.PreferredSize.Width + 30, 90 * botones.Length + 20),
+              etiqueta.PreferredSize.Height + 30 + panel.Height);
+        }
+
+        #endregion
+
+        #region Métodos públicos
+
+        /// <summary>Shows a message with an "Aceptar" button and waits until it is closed.</summary>
+        public static void Avisar(string mensaje)
+        {
+            using (var dialogo = new PGMessageBox(mensaje, Resources.PGMessageBox_Titulo, (Resources.PGMessageBox_Aceptar, DialogResult.OK)))
+                dialogo.ShowDialog();
+        }
+
+        /// <summary>Asks a yes/no question; true when the user answers "Sí".</summary>
+        public static bool Preguntar(string mensaje, string titulo)
+        {
+            using (var dialogo = new PGMessageBox(mensaje, titulo,
+              (Resources.PGMessageBox_Si, DialogResult.Yes), (Resources.PGMessageBox_No, DialogResult.No)))
+                return dialogo.ShowDialog() == DialogResult.Yes;
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,104 @@
+// Stand-in for the ComponentFactory.Krypton.Toolkit controls library, written from this project's callers.
+// Data grid, its style settings, and its columns and cells, built on the WinForms DataGridView ones.
+
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace ComponentFactory.Krypton.Toolkit
+{
+    #region Estilos y estados
+
+    /// <summary>Style names of a grid's parts.</summary>
+    public class EstiloRejilla
+    {
+        /// <summary>Overall style.</summary>
+        public DataGridViewStyle Style { get; set; }
+
+        /// <summary>Background style.</summary>
+        public PaletteBackStyle StyleBackground { get; set; }
+
+        /// <summary>Column header style.</summary>
+        public GridStyle StyleColumn { get; set; }
+
+        /// <summary>Data cell style.</summary>
+        public GridStyle StyleDataCells { get; set; }
+
+        /// <summary>Row header style.</summary>
+        public GridStyle StyleRow { get; set; }
+    }
+
+    /// <summary>Border and content settings of one kind of grid cell.</summary>
+    public class EstadoCeldaRejilla
+    {
+        internal EstadoCeldaRejilla(BordePaleta borde, ContenidoTexto contenido)
+        {
+            Border = borde;
+            Content = contenido;
+        }
+
+        /// <summary>Cell border.</summary>
+        public BordePaleta Border { get; }
+
+        /// <summary>Cell text.</summary>
+        public ContenidoTexto Content { get; }
+    }
+
+    /// <summary>Common state of a grid.</summary>
+    public class EstadoRejilla
+    {
+        internal EstadoRejilla(DataGridView rejilla)
+        {
+            DataCell = new EstadoCeldaRejilla(
+              new BordePaleta(() => rejilla.CellBorderStyle = DataGridViewCellBorderStyle.Single), null);
+            HeaderColumn = new EstadoCeldaRejilla(null, new ContenidoTexto(a =>
+              rejilla.ColumnHeadersDefaultCellStyle.Alignment = a == PaletteRelativeAlign.Far
+                ? DataGridViewContentAlignment.MiddleRight : DataGridViewContentAlignment.MiddleCenter));
+        }
+
+        /// <summary>Background style.</summary>
+        public PaletteBackStyle BackStyle { get; set; }
+
+        /// <summary>Data cells (border).</summary>
+        public EstadoCeldaRejilla DataCell { get; }
+
+        /// <summary>Column headers (text alignment).</summary>
+        public EstadoCeldaRejilla HeaderColumn { get; }
+    }
+
+    #endregion
+
+    #region Rejilla, columnas y celdas
+
+    /// <summary>Data grid.</summary>
+    public class KryptonDataGridView : DataGridView
+    {
+        public KryptonDataGridView()
+        {
+            StateCommon = new EstadoRejilla(this);
+            BackgroundColor = SystemColors.Window;
+        }
+
+        /// <summary>Style names of the grid's parts.</summary>
+        public EstiloRejilla GridStyles { get; } = new EstiloRejilla();
+
+        /// <summary>Common state (cell borders, header alignment).</summary>
+        public EstadoRejilla StateCommon { get; }
+    }
+
+    /// <summary>Check box column.</summary>
+    public class KryptonDataGridViewCheckBoxColumn : DataGridViewCheckBoxColumn { }
+
+    /// <summary>Text column.</summary>
+    public class KryptonDataGridViewTextBoxColumn : DataGridViewTextBoxColumn { }
+
+    /// <summary>Button column.</summary>
+    public class KryptonDataGridViewButtonColumn : DataGridViewButtonColumn { }
+
+    /// <summary>Check box cell.</summary>
+    public class KryptonDataGridViewCheckBoxCell : DataGridViewCheckBoxCell { }
+
+    /// <summary>Text cell.</summary>
+    public class KryptonDataGridViewTextBoxCell : DataGridViewTextBoxCell { }
+
+    #endregion
+}
