@@ -32,7 +32,7 @@ namespace PGNucleo
             _Config = config;
             Text = config.Titulo;
             ClientSize = new Size(700, 500);
-            StartPosition = FormStartPosition.CenterParent;
+            StartPosition = FormStartPosition.CenterScreen;
 
             TableLayoutPanel campos = new TableLayoutPanel { Dock = DockStyle.Top, AutoSize = true, ColumnCount = 2, Padding = new Padding(6),
                 Visible = config.BusquedaPorCamposVisible, Enabled = config.BusquedaPorCamposActiva };

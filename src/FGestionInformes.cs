@@ -2409,6 +2409,7 @@ namespace Modulo_Informes
             _DGCamposResultado.CellValidating += _DGCamposResultado_CellValidating;
             _DGCamposResultado.CellEndEdit += _DGCamposResultado_CellEndEdit;
             _DGCamposResultado.CurrentCellDirtyStateChanged += _DGCamposResultado_CurrentCellDirtyStateChanged;
+            _DGCamposResultado.DataError += _DGCamposResultado_DataError;
             // 
             // _ColumnaMostrar
             // 

@@ -35,11 +35,49 @@ namespace Modulo_Informes.Tests
             return ventana;
         }
 
-        public static T Control<T>(object objeto, string nombre) =>
-            (T)objeto.GetType().GetField(nombre, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(objeto);
+        public static T Control<T>(object objeto, string nombre)
+        {
+            for (Type tipo = objeto.GetType(); ; tipo = tipo.BaseType)
+            {
+                FieldInfo campo = tipo.GetField(nombre, BindingFlags.Instance | BindingFlags.NonPublic);
+                if (campo != null)
+                    return (T)campo.GetValue(objeto);
+            }
+        }
 
-        public static object Llamar(object objeto, string metodo, params object[] argumentos) =>
-            objeto.GetType().GetMethod(metodo, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(objeto, argumentos);
+        public static object Llamar(object objeto, string metodo, params object[] argumentos)
+        {
+            for (Type tipo = objeto.GetType(); ; tipo = tipo.BaseType)
+            {
+                MethodInfo metodoInfo = tipo.GetMethod(metodo, BindingFlags.Instance | BindingFlags.NonPublic);
+                if (metodoInfo != null)
+                    return metodoInfo.Invoke(objeto, argumentos);
+            }
+        }
+
+        /// <summary>Clicks the window's toolbar button with this text, as a user does.</summary>
+        public static void Pulsar(Form ventana, string texto) =>
+            ventana.Controls.OfType<ToolStrip>().SelectMany(b => b.Items.Cast<ToolStripItem>()).Single(b => b.Text == texto).PerformClick();
+
+        /// <summary>The error mark the window shows on a control ("" when none).</summary>
+        public static string Error(FGestionInformes ventana, string control) =>
+            Control<ErrorProvider>(ventana, "_Errores").GetError(Control<Control>(ventana, control));
+
+        /// <summary>Runs accion on the first window of type T that opens while the returned timer lives.</summary>
+        public static IDisposable AlAbrirse<T>(Action<T> accion) where T : Form
+        {
+            var reloj = new Timer { Interval = 50 };
+            reloj.Tick += (s, e) =>
+            {
+                T ventana = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (ventana == null)
+                    return;
+                reloj.Stop();
+                accion(ventana);
+            };
+            reloj.Start();
+            return reloj;
+        }
 
         /// <summary>The menu entry whose Tag passes the test, in any sub-menu.</summary>
         public static KryptonContextMenuItem Elemento(IEnumerable<object> elementos, Func<object, bool> etiqueta)

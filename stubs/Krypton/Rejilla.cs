@@ -83,6 +83,34 @@ namespace ComponentFactory.Krypton.Toolkit
 
         /// <summary>Common state (cell borders, header alignment).</summary>
         public EstadoRejilla StateCommon { get; }
+
+        /// <summary>
+        /// Each change typed into a text cell marks the current cell dirty, as the WinForms grid
+        /// of .NET does (Mono's only does it on some keys), so CurrentCellDirtyStateChanged follows typing.
+        /// </summary>
+        protected override void OnEditingControlShowing(DataGridViewEditingControlShowingEventArgs e)
+        {
+            base.OnEditingControlShowing(e);
+            e.Control.TextChanged -= EditorCambiado;
+            e.Control.TextChanged += EditorCambiado;
+        }
+
+        /// <summary>Escape ends the edit with CellEndEdit, as the WinForms grid of .NET does (Mono's does not raise it).</summary>
+        protected override bool ProcessDialogKey(Keys keyData)
+        {
+            DataGridViewCell celda = CurrentCell;
+            bool editando = IsCurrentCellInEditMode;
+            bool procesada = base.ProcessDialogKey(keyData);
+            if (keyData == Keys.Escape && editando && !IsCurrentCellInEditMode)
+                OnCellEndEdit(new DataGridViewCellEventArgs(celda.ColumnIndex, celda.RowIndex));
+            return procesada;
+        }
+
+        private void EditorCambiado(object sender, System.EventArgs e)
+        {
+            if (IsCurrentCellInEditMode)
+                OnCurrentCellDirtyStateChanged(System.EventArgs.Empty);
+        }
     }
 
     /// <summary>Check box column.</summary>
