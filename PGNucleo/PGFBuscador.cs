@@ -107,7 +107,6 @@ namespace PGNucleo
         /// </summary>
         private void Buscar()
         {
-            DataTable tabla = new DataTable();
             using (DbConnection conexion = PGConexion.Crear())
             using (DbCommand comando = conexion.CreateCommand())
             {
@@ -126,20 +125,8 @@ namespace PGNucleo
                 }
                 comando.CommandText = "SELECT * FROM (" + _Config.VistaSQL + ") AS v" +
                     (condiciones.Count > 0 ? " WHERE " + string.Join(" AND ", condiciones) : "");
-                conexion.Open();
-                using (DbDataReader lector = comando.ExecuteReader())
-                {
-                    for (int i = 0; i < lector.FieldCount; i++)
-                        tabla.Columns.Add(lector.GetName(i), lector.GetFieldType(i));
-                    object[] valores = new object[lector.FieldCount];
-                    while (lector.Read())
-                    {
-                        lector.GetValues(valores);
-                        tabla.Rows.Add(valores);
-                    }
-                }
+                _DGResultados.DataSource = PGConexion.Leer(comando);
             }
-            _DGResultados.DataSource = tabla;
         }
 
         /// <summary>Gives back the chosen row's CampoID value and closes with OK.</summary>

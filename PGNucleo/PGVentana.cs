@@ -20,6 +20,7 @@ namespace PGNucleo
         private readonly ListBox _Navegador;
         private readonly Label _LDescripcion;
         private readonly Label _LTextoEspecial;
+        private bool _HayErrores;
 
         protected KryptonPanel _PanelFondo;
         protected KryptonPanel PanelCategoria1, PanelCategoria2, PanelCategoria3, PanelCategoria4,
@@ -102,15 +103,26 @@ namespace PGNucleo
 
         #region MÉTODOS PÚBLICOS
 
-        /// <summary>Marks the control with an error message.</summary>
+        /// <summary>
+        /// Marks the control with an error message. The first mark since LimpiarErrores shows
+        /// the page that holds the control.
+        /// </summary>
         public void MostrarErrorEnControl(Control control, string mensaje)
         {
+            if (!_HayErrores)
+            {
+                _HayErrores = true;
+                int indice = Categorias.FindIndex(x => PanelDe(x).Contains(control));
+                if (indice >= 0)
+                    _Navegador.SelectedIndex = indice;
+            }
             _Errores.SetError(control, mensaje);
         }
 
         /// <summary>Removes every error mark.</summary>
         public void LimpiarErrores()
         {
+            _HayErrores = false;
             _Errores.Clear();
         }
 

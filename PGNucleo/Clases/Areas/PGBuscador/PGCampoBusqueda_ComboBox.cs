@@ -61,27 +61,12 @@ namespace PGNucleo.Clases.Areas.PGBuscador
 
         private DataTable LeerOpciones()
         {
-            DataTable tabla = new DataTable();
             using (DbConnection conexion = PGConexion.Crear())
+            using (DbCommand comando = conexion.CreateCommand())
             {
-                conexion.Open();
-                using (DbCommand comando = conexion.CreateCommand())
-                {
-                    comando.CommandText = _SQL;
-                    using (DbDataReader lector = comando.ExecuteReader())
-                    {
-                        for (int i = 0; i < lector.FieldCount; i++)
-                            tabla.Columns.Add(lector.GetName(i), lector.GetFieldType(i));
-                        object[] valores = new object[lector.FieldCount];
-                        while (lector.Read())
-                        {
-                            lector.GetValues(valores);
-                            tabla.Rows.Add(valores);
-                        }
-                    }
-                }
+                comando.CommandText = _SQL;
+                return PGConexion.Leer(comando);
             }
-            return tabla;
         }
 
         #endregion
