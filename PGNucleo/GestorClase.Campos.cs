@@ -306,7 +306,7 @@ namespace PGNucleo
             {
                 _Desde = CrearSelector(FormatoDateTime, MostrarCheckDesde);
                 _Hasta = CrearSelector(FormatoDateTime, MostrarCheckHasta);
-                var tabla = new TableLayoutPanel { Margin = Padding.Empty, Width = 2 * _Desde.Width };
+                var tabla = new TableLayoutPanel { Margin = Padding.Empty, Width = (EnColumna ? 1 : 2) * _Desde.Width };
                 tabla.ColumnStyles.Add(new ColumnStyle(SizeType.AutoSize));
                 tabla.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 50));
                 if (!EnColumna)
@@ -372,7 +372,7 @@ namespace PGNucleo
             /// <inheritdoc/>
             protected override Control CrearEditor()
             {
-                var lista = new CheckedListBox { CheckOnClick = true, IntegralHeight = false };
+                var lista = new CheckedListBox { CheckOnClick = true, IntegralHeight = false, BackColor = System.Drawing.SystemColors.Window };
                 IList items = _DataSource is IListSource origen ? origen.GetList() : (IList)_DataSource;
                 foreach (object item in items)
                     lista.Items.Add(new Opcion { Texto = Convert.ToString(Miembro(item, _DisplayMember)), Valor = Miembro(item, _ValueMember) });

@@ -35,6 +35,8 @@ namespace PGNucleo
         {
             _Ayuda = new ToolTip(_Componentes);
             _ErrorProvider = new ErrorProvider(_Componentes) { BlinkStyle = ErrorBlinkStyle.NeverBlink };
+            // Own text colour, so labels and lists stay readable whatever colour the container has.
+            ForeColor = SystemColors.ControlText;
         }
 
         #endregion

@@ -17,7 +17,9 @@ namespace PGNucleo
             FormBorderStyle = FormBorderStyle.FixedDialog;
             MaximizeBox = MinimizeBox = ShowInTaskbar = false;
             StartPosition = FormStartPosition.CenterParent;
-            var etiqueta = new Label { Text = mensaje, AutoSize = true, MaximumSize = new Size(400, 0), Location = new Point(15, 15) };
+            // Sized from the text wrapped at 400 pixels (Mono's AutoSize label does not grow for wrapped lines).
+            var etiqueta = new Label { Text = mensaje, Location = new Point(15, 15) };
+            etiqueta.Size = etiqueta.GetPreferredSize(new Size(400, 0));
             var panel = new FlowLayoutPanel { FlowDirection = FlowDirection.RightToLeft, Dock = DockStyle.Bottom, Height = 40, Padding = new Padding(5) };
             for (int i = botones.Length - 1; i >= 0; i--)
                 panel.Controls.Add(new Button { Text = botones[i].Texto, DialogResult = botones[i].Resultado, Name = "_B" + botones[i].Resultado });
@@ -26,8 +28,8 @@ namespace PGNucleo
             AcceptButton = (IButtonControl)panel.Controls[botones.Length - 1];
             CancelButton = (IButtonControl)panel.Controls[0];
             ActiveControl = (Control)AcceptButton;
-            ClientSize = new Size(Math.Max(etiqueta.PreferredSize.Width + 30, 90 * botones.Length + 20),
-              etiqueta.PreferredSize.Height + 30 + panel.Height);
+            ClientSize = new Size(Math.Max(etiqueta.Width + 30, 90 * botones.Length + 20),
+              etiqueta.Height + 30 + panel.Height);
         }
 
         #endregion

@@ -68,6 +68,8 @@ namespace PGNucleo
         /// </summary>
         public virtual bool Guardar()
         {
+            if (!TerminarEdicion())
+                return false;
             LimpiarErrores();
             if (!Formulario.ValidarControles())
                 return false;
@@ -83,6 +85,18 @@ namespace PGNucleo
         #endregion
 
         #region MÉTODOS PRIVADOS
+
+        /// <summary>
+        /// Ends the edit still open in the focused grid (a check clicked just before), as leaving
+        /// the grid would: the toolbar takes no focus. False when the grid refuses the value.
+        /// </summary>
+        private bool TerminarEdicion()
+        {
+            for (Control control = ActiveControl; control != null; control = control.Parent)
+                if (control is DataGridView rejilla)
+                    return rejilla.EndEdit();
+            return true;
+        }
 
         /// <summary>Builds the pages, raises Load, then shows the entity in the controls.</summary>
         protected override void OnLoad(EventArgs e)
@@ -118,6 +132,7 @@ namespace PGNucleo
             bool cambios;
             try
             {
+                TerminarEdicion();
                 Formulario.LeerDatosDeControles();
                 cambios = Entidad.HayDatosModificados();
             }

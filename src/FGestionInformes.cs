@@ -1446,12 +1446,14 @@ namespace Modulo_Informes
             tag2.Configurable = controlFromPosition1.Checked;
             tag2.Titulo = controlFromPosition2.Text;
             // The object is repositioned only when it is in the list and its index differs from
-            // the table row. IndexOf returns -1 for a row whose object was already removed.
+            // the table row. IndexOf returns -1 for a row whose object was already removed. A table
+            // row past the list's end (rows left empty by deletes) puts the object last; saving
+            // puts the list in screen order.
             int num = Informe.Configuracion.CamposBusqueda.IndexOf(tag2);
             if (num != -1 && num != fila)
             {
                 Informe.Configuracion.CamposBusqueda.Remove(tag2);
-                Informe.Configuracion.CamposBusqueda.Insert(filaTabla, tag2);
+                Informe.Configuracion.CamposBusqueda.Insert(Math.Min(filaTabla, Informe.Configuracion.CamposBusqueda.Count), tag2);
             }
 
             if (tag1 is PGCampoBusqueda_RangoFecha)
@@ -1544,10 +1546,10 @@ namespace Modulo_Informes
         }
 
         /// <summary>
-        /// Enables the up button on every row but the first, and the down button on every row but
-        /// the last. A row left empty by a delete has no down button. In that case the previous
-        /// row's down button is disabled, and the try swallows the null this gives on row 0 or when
-        /// the previous row is empty too.
+        /// Enables the up button on every row but the first and those just below an empty row, and
+        /// the down button on every row but the last. A row left empty by a delete has no down
+        /// button. In that case the previous row's down button is disabled, and the try swallows
+        /// the null this gives on row 0 or when the previous row is empty too.
         /// </summary>
         private void ActualizarFlechasSubirBajarParametros()
         {
@@ -1557,7 +1559,7 @@ namespace Modulo_Informes
                   _TLParametros.GetControlFromPosition(_Col_Subir, fila) as KryptonButton;
                 if (controlFromPosition1 != null)
                 {
-                    controlFromPosition1.Enabled = fila != 0;
+                    controlFromPosition1.Enabled = fila != 0 && _TLParametros.GetControlFromPosition(_Col_Subir, fila - 1) != null;
                     controlFromPosition1.Values.Image = PGUtilidades.GenerarBitmapDeImagen((Image)PGNucleo.Properties.Resources
                       .FlechaArriba, new Size(16, 16));
                 }

@@ -179,8 +179,8 @@ namespace Modulo_Informes.Tests
                 // The date range offers the special ranges and the typed range.
                 Assert.Equal(9, operador(0).Items.Count);
                 operador(0).SelectedItem = ParCombo.BuscarPorValor(operador(0), PGConfigInforme.TipoRangoEspecial.MesAnterior);
-                operador(1).SelectedItem = ParCombo.BuscarPorValor(operador(1), PGCampoBusqueda.TipoOperadorCampoBusqueda.Igual);
-                valor(1).CampoPosicion(0).Valor = new DateTime(2026, 1, 31);
+                operador(2).SelectedItem = ParCombo.BuscarPorValor(operador(2), PGCampoBusqueda.TipoOperadorCampoBusqueda.Contiene);
+                valor(2).CampoPosicion(0).Valor = "Mar";
                 operador(3).SelectedItem = ParCombo.BuscarPorValor(operador(3), PGCampoBusqueda.TipoOperadorCampoBusqueda.Igual);
                 valor(3).CampoPosicion(0).Valor = 42;
 
@@ -195,8 +195,11 @@ namespace Modulo_Informes.Tests
                 Assert.True(configurable(0).Checked);
                 Assert.NotNull(tabla.GetControlFromPosition(2, 0));
 
+                // Delete a field: its row stays empty and the row below it cannot move up into it.
+                Llamar(ventana, "CeldaBotonEliminar_Click", tabla.GetControlFromPosition(2, 1), EventArgs.Empty);
+                Assert.Null(tabla.GetControlFromPosition(2, 1));
+                Assert.False(tabla.GetControlFromPosition(0, 2).Enabled);
                 Llamar(ventana, "CeldaBotonSubir_Click", tabla.GetControlFromPosition(0, 3), EventArgs.Empty);
-                Llamar(ventana, "CeldaBotonEliminar_Click", tabla.GetControlFromPosition(2, 3), EventArgs.Empty);
                 Control<GestorClase>(ventana, "_GCInforme").CampoPosicion(0).Valor = "Parámetros " + Guid.NewGuid();
                 Assert.True(ventana.Guardar());
                 id = ((Entidad_Informe)ventana.Entidad).Informe.ID;
@@ -206,11 +209,11 @@ namespace Modulo_Informes.Tests
                 Assert.Equal(new[]
                 {
                     "Fecha CondicionAutomatica True MesAnterior/TipoRangoEspecial",
-                    "Vencimiento Igual False " + new DateTime(2026, 1, 31) + "/DateTime",
-                    "Numero Igual True 42/Int32"
+                    "Numero Igual True 42/Int32",
+                    "Cliente Contiene False Mar/String"
                 }, ((Entidad_Informe)ventana.Entidad).Configuracion.CamposBusqueda.Select(x => x.Campo + " " + x.Operador + " " + x.Configurable + " " + string.Join(",", x.Valores.Select(v => v + "/" + v.GetType().Name))));
                 TableLayoutPanel tabla = Control<TableLayoutPanel>(ventana, "_TLParametros");
-                Assert.Equal(42, ((GestorClase)tabla.GetControlFromPosition(6, 2)).CampoPosicion(0).Valor);
+                Assert.Equal(42, ((GestorClase)tabla.GetControlFromPosition(6, 1)).CampoPosicion(0).Valor);
                 Assert.Equal(PGConfigInforme.TipoRangoEspecial.MesAnterior, ((ParCombo)((ComboBox)tabla.GetControlFromPosition(5, 0)).SelectedItem).Valor);
             }
         }

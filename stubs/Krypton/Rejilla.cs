@@ -2,6 +2,7 @@
 // Data grid, its style settings, and its columns and cells, built on the WinForms DataGridView ones.
 
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace ComponentFactory.Krypton.Toolkit
@@ -106,10 +107,38 @@ namespace ComponentFactory.Krypton.Toolkit
             return procesada;
         }
 
+        /// <summary>
+        /// Without MultiSelect, selecting a row leaves it the only selected one, as the WinForms
+        /// grid of .NET does (Mono's keeps the row selected before, e.g. after a row is moved).
+        /// </summary>
+        protected override void SetSelectedRowCore(int rowIndex, bool selected)
+        {
+            if (selected && !MultiSelect)
+                foreach (DataGridViewRow fila in SelectedRows.Cast<DataGridViewRow>().ToList())
+                    if (fila.Index != rowIndex)
+                        base.SetSelectedRowCore(fila.Index, false);
+            base.SetSelectedRowCore(rowIndex, selected);
+        }
+
+        private bool _Escribiendo;
+
         private void EditorCambiado(object sender, System.EventArgs e)
         {
-            if (IsCurrentCellInEditMode)
-                OnCurrentCellDirtyStateChanged(System.EventArgs.Empty);
+            if (!IsCurrentCellInEditMode)
+                return;
+            _Escribiendo = true;
+            try { OnCurrentCellDirtyStateChanged(System.EventArgs.Empty); }
+            finally { _Escribiendo = false; }
+        }
+
+        /// <summary>
+        /// A commit made while typing takes the value without validating it, as CommitEdit does on
+        /// .NET (Mono's validates every commit); the value is validated when the edit ends.
+        /// </summary>
+        protected override void OnCellValidating(DataGridViewCellValidatingEventArgs e)
+        {
+            if (!_Escribiendo)
+                base.OnCellValidating(e);
         }
     }
 
