@@ -106,8 +106,16 @@ namespace PGNucleo
         private void BuscarElemento()
         {
             Type claseEntidad;
-            using (Form ventana = (Form)Activator.CreateInstance(_VentanaEntidad))
-                claseEntidad = ((PGIFormularioEntidad)ventana).ClaseEntidad;
+            PGVentana.InicializarComponentes = false;
+            try
+            {
+                using (Form ventana = (Form)Activator.CreateInstance(_VentanaEntidad))
+                    claseEntidad = ((PGIFormularioEntidad)ventana).ClaseEntidad;
+            }
+            finally
+            {
+                PGVentana.InicializarComponentes = true;
+            }
             PGEntidadBD entidad = (PGEntidadBD)Activator.CreateInstance(claseEntidad, true);
             using (PGFBuscador buscador = new PGFBuscador((PGConfigBuscadorSQL)entidad.ConfiguracionBuscador))
             {

@@ -73,8 +73,11 @@ namespace PGNucleo
 
         #region PROPIEDADES
 
-        /// <summary>True: windows build their controls (InitializeComponent runs).</summary>
-        public static bool InicializarComponentes { get; } = true;
+        /// <summary>
+        /// True: windows build their controls (InitializeComponent runs). False while the
+        /// framework creates a window only to read its class.
+        /// </summary>
+        public static bool InicializarComponentes { get; internal set; } = true;
 
         /// <summary>The window's pages, in navigator order; filled by InitializeComponent.</summary>
         public List<PGCategoriaVentana> Categorias { get; } = new List<PGCategoriaVentana>();
