@@ -10,7 +10,6 @@ namespace BD
     {
         #region MIEMBROS
 
-        private int _IDVista;
         private EntityRef<PGT_Vista> _PGT_Vista;
         private EntitySet<PGT_Permiso_Perfil_Informe> _PGT_Permiso_Perfil_Informes;
 
@@ -18,23 +17,9 @@ namespace BD
         [Column(IsPrimaryKey = true, IsDbGenerated = true, AutoSync = AutoSync.OnInsert)]
         public int ID { get; set; }
 
-        /// <summary>
-        /// The view's ID. It cannot be changed once the view has been read through
-        /// <see cref="PGT_Vista"/>.
-        /// </summary>
-        [Column(Storage = "_IDVista")]
-        public int IDVista
-        {
-            get { return _IDVista; }
-            set
-            {
-                if (_IDVista == value)
-                    return;
-                if (_PGT_Vista.HasLoadedOrAssignedValue)
-                    throw new ForeignKeyReferenceAlreadyHasValueException();
-                _IDVista = value;
-            }
-        }
+        /// <summary>The view's ID.</summary>
+        [Column]
+        public int IDVista { get; set; }
 
         [Column]
         public string Nombre { get; set; }
@@ -51,11 +36,17 @@ namespace BD
 
         /// <summary>The view the report is built on.</summary>
         [Association(Name = "FK_PGT_Informe_PGT_Vista", Storage = "_PGT_Vista", ThisKey = "IDVista", OtherKey = "ID", IsForeignKey = true)]
-        public PGT_Vista PGT_Vista => _PGT_Vista.Entity;
+        public PGT_Vista PGT_Vista
+        {
+            get { return _PGT_Vista.Entity; }
+        }
 
         /// <summary>The profiles allowed to use the report. Rows added here get its ID on insert.</summary>
         [Association(Name = "FK_PGT_Permiso_PGT_Informe", Storage = "_PGT_Permiso_Perfil_Informes", ThisKey = "ID", OtherKey = "IDInforme")]
-        public EntitySet<PGT_Permiso_Perfil_Informe> PGT_Permiso_Perfil_Informes => _PGT_Permiso_Perfil_Informes;
+        public EntitySet<PGT_Permiso_Perfil_Informe> PGT_Permiso_Perfil_Informes
+        {
+            get { return _PGT_Permiso_Perfil_Informes; }
+        }
 
         #endregion
 

@@ -39,7 +39,7 @@ namespace BD
                 _PGT_Informe.Entity = value;
                 if (value != null)
                     value.PGT_Permiso_Perfil_Informes.Add(this);
-                IDInforme = value?.ID ?? default(int);
+                IDInforme = value == null ? 0 : value.ID;
             }
         }
 

@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Globalization;
@@ -12,7 +11,7 @@ namespace PGNucleo
 {
     public partial class GestorClase
     {
-        #region Lista y origen de datos
+        #region LISTA Y ORIGEN DE DATOS
 
         /// <summary>The fields of a GestorClase, in display order.</summary>
         public class TListaConfiguracion : List<CampoGestor>
@@ -28,23 +27,21 @@ namespace PGNucleo
             /// <summary>The bound object.</summary>
             public object Objeto { get; set; }
 
-            /// <summary>The type whose properties are edited: ClaseOrigenString, else the object's type.</summary>
-            public Type ClaseOrigen => string.IsNullOrEmpty(ClaseOrigenString)
-              ? Objeto.GetType()
-              : Type.GetType(ClaseOrigenString, true);
+            /// <summary>The type whose properties are edited, named by ClaseOrigenString.</summary>
+            public Type ClaseOrigen
+            {
+                get { return Type.GetType(ClaseOrigenString, true); }
+            }
         }
 
         #endregion
 
-        #region CampoGestor
+        #region CAMPOGESTOR
 
         /// <summary>Common base of the field kinds: a label, an editor and its value.</summary>
         public abstract class CampoGestor
         {
             private object _Valor;
-            internal Control _Editor;
-            internal Label _Etiqueta;
-            internal int _AnchoPreferido;
 
             /// <summary>Creates an empty field.</summary>
             protected CampoGestor()
@@ -80,17 +77,31 @@ namespace PGNucleo
             /// <summary>Extra space above the field.</summary>
             public int SeparacionVertical { get; set; }
 
-            /// <summary>Value shown when there is none.</summary>
+            /// <summary>Kept for the designer; an empty field shows nothing.</summary>
             public object ValorInicial { get; set; }
+
+            /// <summary>The editor; null until GestorClase builds it.</summary>
+            internal Control Editor { get; private set; }
+
+            /// <summary>The label, created by GestorClase.</summary>
+            internal Label Etiqueta { get; set; }
+
+            /// <summary>Width of the editor as it was created.</summary>
+            internal int AnchoPreferido { get; private set; }
 
             /// <summary>The editor's value (kept until the editor exists); null when empty.</summary>
             public object Valor
             {
-                get => _Editor == null ? _Valor : LeerEditor();
+                get
+                {
+                    if (Editor == null)
+                        return _Valor;
+                    return LeerEditor();
+                }
                 set
                 {
                     _Valor = value;
-                    if (_Editor != null)
+                    if (Editor != null)
                         EscribirEditor(value);
                 }
             }
@@ -98,9 +109,9 @@ namespace PGNucleo
             /// <summary>Creates the editor and shows the kept value.</summary>
             internal void Construir()
             {
-                _Editor = CrearEditor();
-                _AnchoPreferido = _Editor.Width;
-                EscribirEditor(_Valor ?? ValorInicial);
+                Editor = CrearEditor();
+                AnchoPreferido = Editor.Width;
+                EscribirEditor(_Valor);
             }
 
             /// <summary>Creates the editor control.</summary>
@@ -113,15 +124,15 @@ namespace PGNucleo
             protected abstract void EscribirEditor(object valor);
 
             /// <summary>Error message for a wrong value, or null.</summary>
-            internal virtual string Validar() => null;
-
-            /// <summary>Makes the editor read-only or editable.</summary>
-            internal virtual void FijarSoloLectura(bool soloLectura) => _Editor.Enabled = !soloLectura;
+            internal virtual string Validar()
+            {
+                return null;
+            }
         }
 
         #endregion
 
-        #region Tipos de campo
+        #region TIPOS DE CAMPO
 
         /// <summary>Text field (TextBox); value string.</summary>
         public class CampoTexto : CampoGestor
@@ -160,19 +171,27 @@ namespace PGNucleo
             }
 
             /// <inheritdoc/>
-            protected override object LeerEditor() => _Editor.Text.Length == 0 ? null : _Editor.Text;
+            protected override object LeerEditor()
+            {
+                if (Editor.Text.Length == 0)
+                    return null;
+                return Editor.Text;
+            }
 
             /// <inheritdoc/>
-            protected override void EscribirEditor(object valor) => _Editor.Text = Convert.ToString(valor);
+            protected override void EscribirEditor(object valor)
+            {
+                Editor.Text = Convert.ToString(valor);
+            }
 
             /// <inheritdoc/>
-            internal override string Validar() =>
-              Tamano > 0 && (Valor as string)?.Length > Tamano
-                ? string.Format(Resources.GestorClase_TextoDemasiadoLargo, Tamano)
-                : null;
-
-            /// <inheritdoc/>
-            internal override void FijarSoloLectura(bool soloLectura) => ((TextBox)_Editor).ReadOnly = soloLectura;
+            internal override string Validar()
+            {
+                string texto = Valor as string;
+                if (Tamano > 0 && texto != null && texto.Length > Tamano)
+                    return string.Format(Resources.GestorClase_TextoDemasiadoLargo, Tamano);
+                return null;
+            }
         }
 
         /// <summary>Number field; value int, or decimal when PermitirDecimales.</summary>
@@ -189,7 +208,10 @@ namespace PGNucleo
             /// <summary>Accepts a leading minus sign.</summary>
             public bool PermitirNegativos { get; set; }
 
-            private static NumberFormatInfo Formato => CultureInfo.CurrentCulture.NumberFormat;
+            private static NumberFormatInfo Formato
+            {
+                get { return CultureInfo.CurrentCulture.NumberFormat; }
+            }
 
             /// <inheritdoc/>
             protected override Control CrearEditor()
@@ -215,28 +237,28 @@ namespace PGNucleo
                 e.Handled = !resto.All(char.IsDigit);
             }
 
-            /// <summary>Parses the text; false when it is not an allowed number.</summary>
-            private bool Leer(out object numero)
+            /// <summary>The number in the text; null when it is not an allowed number.</summary>
+            protected override object LeerEditor()
             {
-                numero = null;
-                bool correcto = PermitirDecimales
-                  ? decimal.TryParse(_Editor.Text, NumberStyles.Number, Formato, out decimal d) && (numero = d) != null
-                  : int.TryParse(_Editor.Text, NumberStyles.Integer, Formato, out int i) && (numero = i) != null;
-                return correcto && (PermitirNegativos || Convert.ToDecimal(numero) >= 0);
+                object numero;
+                decimal numeroDecimal;
+                int numeroEntero;
+                if (PermitirDecimales && decimal.TryParse(Editor.Text, NumberStyles.Number, Formato, out numeroDecimal))
+                    numero = numeroDecimal;
+                else if (!PermitirDecimales && int.TryParse(Editor.Text, NumberStyles.Integer, Formato, out numeroEntero))
+                    numero = numeroEntero;
+                else
+                    return null;
+                if (!PermitirNegativos && Convert.ToDecimal(numero) < 0)
+                    return null;
+                return numero;
             }
 
             /// <inheritdoc/>
-            protected override object LeerEditor() => Leer(out object numero) ? numero : null;
-
-            /// <inheritdoc/>
-            protected override void EscribirEditor(object valor) => _Editor.Text = Convert.ToString(valor, Formato);
-
-            /// <inheritdoc/>
-            internal override string Validar() =>
-              _Editor == null || _Editor.Text.Trim().Length == 0 || Leer(out _) ? null : Resources.GestorClase_NumeroNoValido;
-
-            /// <inheritdoc/>
-            internal override void FijarSoloLectura(bool soloLectura) => ((TextBox)_Editor).ReadOnly = soloLectura;
+            protected override void EscribirEditor(object valor)
+            {
+                Editor.Text = Convert.ToString(valor, Formato);
+            }
         }
 
         /// <summary>Yes/no field (CheckBox); value bool.</summary>
@@ -248,13 +270,22 @@ namespace PGNucleo
             }
 
             /// <inheritdoc/>
-            protected override Control CrearEditor() => new CheckBox();
+            protected override Control CrearEditor()
+            {
+                return new CheckBox();
+            }
 
             /// <inheritdoc/>
-            protected override object LeerEditor() => ((CheckBox)_Editor).Checked;
+            protected override object LeerEditor()
+            {
+                return ((CheckBox)Editor).Checked;
+            }
 
             /// <inheritdoc/>
-            protected override void EscribirEditor(object valor) => ((CheckBox)_Editor).Checked = valor != null && Convert.ToBoolean(valor);
+            protected override void EscribirEditor(object valor)
+            {
+                ((CheckBox)Editor).Checked = valor != null && Convert.ToBoolean(valor);
+            }
         }
 
         /// <summary>Date field (DateTimePicker with a check, unchecked = empty); value DateTime.</summary>
@@ -269,13 +300,22 @@ namespace PGNucleo
             public string FormatoDateTime { get; set; }
 
             /// <inheritdoc/>
-            protected override Control CrearEditor() => CrearSelector(FormatoDateTime, true);
+            protected override Control CrearEditor()
+            {
+                return CrearSelector(FormatoDateTime, true);
+            }
 
             /// <inheritdoc/>
-            protected override object LeerEditor() => LeerSelector((DateTimePicker)_Editor);
+            protected override object LeerEditor()
+            {
+                return LeerSelector((DateTimePicker)Editor);
+            }
 
             /// <inheritdoc/>
-            protected override void EscribirEditor(object valor) => EscribirSelector((DateTimePicker)_Editor, valor);
+            protected override void EscribirEditor(object valor)
+            {
+                EscribirSelector((DateTimePicker)Editor, valor);
+            }
         }
 
         /// <summary>Date range field (two DateTimePickers); value PGRangoFecha.</summary>
@@ -329,26 +369,30 @@ namespace PGNucleo
             protected override object LeerEditor()
             {
                 DateTime? desde = LeerSelector(_Desde), hasta = LeerSelector(_Hasta);
-                return desde == null && hasta == null ? null : new PGRangoFecha { Desde = desde, Hasta = hasta };
+                if (desde == null && hasta == null)
+                    return null;
+                return new PGRangoFecha { Desde = desde, Hasta = hasta };
             }
 
             /// <inheritdoc/>
             protected override void EscribirEditor(object valor)
             {
                 var rango = valor as PGRangoFecha;
-                EscribirSelector(_Desde, rango?.Desde);
-                EscribirSelector(_Hasta, rango?.Hasta);
+                if (rango == null)
+                    rango = new PGRangoFecha();
+                EscribirSelector(_Desde, rango.Desde);
+                EscribirSelector(_Hasta, rango.Hasta);
             }
         }
 
-        /// <summary>Multiple choice field (CheckedListBox over a DataTable or IList); value List&lt;object&gt; of the checked ValueMember values.</summary>
+        /// <summary>Multiple choice field (CheckedListBox over a DataTable); value List&lt;object&gt; of the checked ValueMember values.</summary>
         public class CampoComboCheck : CampoGestor
         {
             private readonly object _DataSource;
             private readonly string _DisplayMember;
             private readonly string _ValueMember;
 
-            /// <summary>Creates the field over the rows or items of <paramref name="dataSource"/>.</summary>
+            /// <summary>Creates the field over the rows of <paramref name="dataSource"/>.</summary>
             public CampoComboCheck(string titulo, string nombre, string textoAyuda, object dataSource, string displayMember, string valueMember)
               : base(titulo, nombre, textoAyuda)
             {
@@ -362,19 +406,24 @@ namespace PGNucleo
             {
                 public string Texto;
                 public object Valor;
-                public override string ToString() => Texto;
+
+                public override string ToString()
+                {
+                    return Texto;
+                }
             }
 
-            /// <summary>A member of an item by name (the item itself when no name).</summary>
-            private static object Miembro(object item, string miembro) =>
-              string.IsNullOrEmpty(miembro) ? item : TypeDescriptor.GetProperties(item)[miembro].GetValue(item);
+            /// <summary>A member of an item by name.</summary>
+            private static object Miembro(object item, string miembro)
+            {
+                return TypeDescriptor.GetProperties(item)[miembro].GetValue(item);
+            }
 
             /// <inheritdoc/>
             protected override Control CrearEditor()
             {
                 var lista = new CheckedListBox { CheckOnClick = true, IntegralHeight = false, BackColor = System.Drawing.SystemColors.Window };
-                IList items = _DataSource is IListSource origen ? origen.GetList() : (IList)_DataSource;
-                foreach (object item in items)
+                foreach (object item in ((IListSource)_DataSource).GetList())
                     lista.Items.Add(new Opcion { Texto = Convert.ToString(Miembro(item, _DisplayMember)), Valor = Miembro(item, _ValueMember) });
                 lista.Height = Math.Max(1, Math.Min(lista.Items.Count, 6)) * lista.ItemHeight + 6;
                 return lista;
@@ -383,39 +432,47 @@ namespace PGNucleo
             /// <inheritdoc/>
             protected override object LeerEditor()
             {
-                List<object> valores = ((CheckedListBox)_Editor).CheckedItems.Cast<Opcion>().Select(x => x.Valor).ToList();
-                return valores.Count == 0 ? null : valores;
+                List<object> valores = ((CheckedListBox)Editor).CheckedItems.Cast<Opcion>().Select(x => x.Valor).ToList();
+                if (valores.Count == 0)
+                    return null;
+                return valores;
             }
 
             /// <inheritdoc/>
             protected override void EscribirEditor(object valor)
             {
-                var lista = (CheckedListBox)_Editor;
-                List<object> valores = (valor as IEnumerable)?.Cast<object>().ToList() ?? new List<object>();
+                var lista = (CheckedListBox)Editor;
+                var valores = valor as List<object>;
+                if (valores == null)
+                    valores = new List<object>();
                 for (int i = 0; i < lista.Items.Count; i++)
-                {
-                    object opcion = ((Opcion)lista.Items[i]).Valor;
-                    lista.SetItemChecked(i, valores.Any(x => Equals(x, opcion) || Convert.ToString(x) == Convert.ToString(opcion)));
-                }
+                    lista.SetItemChecked(i, valores.Contains(((Opcion)lista.Items[i]).Valor));
             }
         }
 
         #endregion
 
-        #region Selectores de fecha
+        #region SELECTORES DE FECHA
 
         /// <summary>A DateTimePicker with the custom format, starting at today.</summary>
-        private static DateTimePicker CrearSelector(string formato, bool conCheck) => new DateTimePicker
+        private static DateTimePicker CrearSelector(string formato, bool conCheck)
         {
-            Format = string.IsNullOrEmpty(formato) ? DateTimePickerFormat.Short : DateTimePickerFormat.Custom,
-            CustomFormat = formato,
-            ShowCheckBox = conCheck,
-            Value = DateTime.Today
-        };
+            return new DateTimePicker
+            {
+                Format = string.IsNullOrEmpty(formato) ? DateTimePickerFormat.Short : DateTimePickerFormat.Custom,
+                CustomFormat = formato,
+                ShowCheckBox = conCheck,
+                Value = DateTime.Today
+            };
+        }
 
         /// <summary>The picker's date, or null when its check is off.</summary>
-        private static DateTime? LeerSelector(DateTimePicker selector) =>
-          !selector.ShowCheckBox || selector.Checked ? selector.Value : (DateTime?)null;
+        private static DateTime? LeerSelector(DateTimePicker selector)
+        {
+            if (!selector.ShowCheckBox || selector.Checked)
+                return selector.Value;
+            return null;
+        }
 
         /// <summary>Shows a date; null clears the check.</summary>
         private static void EscribirSelector(DateTimePicker selector, object valor)

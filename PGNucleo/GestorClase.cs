@@ -13,22 +13,20 @@ namespace PGNucleo
     /// </summary>
     public partial class GestorClase : UserControl, ISupportInitialize
     {
-        #region Campos
+        #region MIEMBROS
 
         private readonly TListaConfiguracion _Configuracion = new TListaConfiguracion();
         private readonly Container _Componentes = new Container();
         private readonly ToolTip _Ayuda;
         private readonly ErrorProvider _ErrorProvider;
-        private PictureBox _Cabecera;
         private bool _Construido;
-        private bool _SoloLectura;
 
         /// <summary>Room kept at the right of the editors for the error icon.</summary>
         private const int AnchoIconoError = 20;
 
         #endregion
 
-        #region Constructor
+        #region CONSTRUCTORES
 
         /// <summary>Creates an empty manager.</summary>
         public GestorClase()
@@ -41,18 +39,21 @@ namespace PGNucleo
 
         #endregion
 
-        #region Propiedades
+        #region PROPIEDADES
 
         /// <summary>The fields, in display order.</summary>
-        public TListaConfiguracion Configuracion => _Configuracion;
+        public TListaConfiguracion Configuracion
+        {
+            get { return _Configuracion; }
+        }
 
-        /// <summary>Shows the header (ImagenCabecera, then SeparacionCabecera) above the fields.</summary>
+        /// <summary>Leaves SeparacionCabecera free above the fields.</summary>
         public bool MostrarCabecera { get; set; }
 
-        /// <summary>Image shown in the header.</summary>
+        /// <summary>Kept for the designer; no header image is drawn.</summary>
         public Image ImagenCabecera { get; set; }
 
-        /// <summary>Space between the header and the first field.</summary>
+        /// <summary>Space above the first field when MostrarCabecera.</summary>
         public int SeparacionCabecera { get; set; }
 
         /// <summary>Space between two fields (the field's own SeparacionVertical is added).</summary>
@@ -64,18 +65,8 @@ namespace PGNucleo
         /// <summary>When true, ValidarCampos marks the wrong editors with an error icon.</summary>
         public bool MostrarErrorProvider { get; set; } = true;
 
-        /// <summary>Makes every editor read-only.</summary>
-        public bool SoloLectura
-        {
-            get => _SoloLectura;
-            set
-            {
-                _SoloLectura = value;
-                if (_Construido)
-                    foreach (CampoGestor campo in _Configuracion)
-                        campo.FijarSoloLectura(value);
-            }
-        }
+        /// <summary>Kept for the designer; the editors stay editable.</summary>
+        public bool SoloLectura { get; set; }
 
         /// <summary>Source of the bound object.</summary>
         public OrigenDatos_Objeto OrigenDatos { get; set; }
@@ -83,18 +74,13 @@ namespace PGNucleo
         /// <summary>The bound object (stored in OrigenDatos).</summary>
         public object Objeto
         {
-            get => OrigenDatos?.Objeto;
-            set
-            {
-                if (OrigenDatos == null)
-                    OrigenDatos = new OrigenDatos_Objeto();
-                OrigenDatos.Objeto = value;
-            }
+            get { return OrigenDatos.Objeto; }
+            set { OrigenDatos.Objeto = value; }
         }
 
         #endregion
 
-        #region Métodos públicos
+        #region MÉTODOS PÚBLICOS
 
         /// <summary>Returns the field at position <paramref name="posicion"/>.</summary>
         public CampoGestor CampoPosicion(int posicion)
@@ -108,21 +94,14 @@ namespace PGNucleo
         {
             Construir();
             foreach (CampoGestor campo in _Configuracion.Where(x => x.EnOrigenDatos))
-                campo.Valor = Propiedad(campo).GetValue(Objeto) ?? campo.ValorInicial;
+                campo.Valor = Propiedad(campo).GetValue(Objeto);
         }
 
         /// <summary>Writes the editors' values back into the bound object's properties.</summary>
         public void LeerDatosDeControles()
         {
             foreach (CampoGestor campo in _Configuracion.Where(x => x.EnOrigenDatos))
-            {
-                PropertyInfo propiedad = Propiedad(campo);
-                object valor = campo.Valor;
-                Type tipo = Nullable.GetUnderlyingType(propiedad.PropertyType) ?? propiedad.PropertyType;
-                if (valor != null && !tipo.IsInstanceOfType(valor))
-                    valor = Convert.ChangeType(valor, tipo);
-                propiedad.SetValue(Objeto, valor);
-            }
+                Propiedad(campo).SetValue(Objeto, campo.Valor);
         }
 
         /// <summary>Checks every editor; false when any value is wrong.</summary>
@@ -133,22 +112,28 @@ namespace PGNucleo
             {
                 string error = campo.Validar();
                 correcto &= error == null;
-                if (MostrarErrorProvider && campo._Editor != null)
-                    _ErrorProvider.SetError(campo._Editor, error ?? "");
+                if (MostrarErrorProvider && campo.Editor != null)
+                    _ErrorProvider.SetError(campo.Editor, error == null ? "" : error);
             }
 
             return correcto;
         }
 
         /// <summary>Does nothing beyond suspending layout.</summary>
-        public void BeginInit() => SuspendLayout();
+        public void BeginInit()
+        {
+            SuspendLayout();
+        }
 
         /// <summary>Resumes layout.</summary>
-        public void EndInit() => ResumeLayout(false);
+        public void EndInit()
+        {
+            ResumeLayout(false);
+        }
 
         #endregion
 
-        #region Construcción y distribución
+        #region MÉTODOS PRIVADOS
 
         /// <inheritdoc/>
         protected override void OnHandleCreated(EventArgs e)
@@ -157,55 +142,49 @@ namespace PGNucleo
             Construir();
         }
 
-        /// <summary>Creates the header, labels and editors once.</summary>
+        /// <summary>Creates the labels and editors once.</summary>
         private void Construir()
         {
             if (_Construido)
                 return;
             _Construido = true;
             SuspendLayout();
-            if (MostrarCabecera && ImagenCabecera != null)
-            {
-                _Cabecera = new PictureBox { Image = ImagenCabecera, SizeMode = PictureBoxSizeMode.AutoSize };
-                Controls.Add(_Cabecera);
-            }
-
             foreach (CampoGestor campo in _Configuracion)
             {
-                campo._Etiqueta = new Label { AutoSize = true, Text = campo.Titulo };
+                campo.Etiqueta = new Label { AutoSize = true, Text = campo.Titulo };
                 campo.Construir();
-                campo.FijarSoloLectura(_SoloLectura);
-                _Ayuda.SetToolTip(campo._Editor, campo.TextoAyuda);
-                Controls.Add(campo._Etiqueta);
-                Controls.Add(campo._Editor);
+                _Ayuda.SetToolTip(campo.Editor, campo.TextoAyuda);
+                Controls.Add(campo.Etiqueta);
+                Controls.Add(campo.Editor);
             }
 
             ResumeLayout(false);
             PerformLayout();
-            Parent?.PerformLayout();
+            if (Parent != null)
+                Parent.PerformLayout();
         }
 
         /// <summary>Computes, and when <paramref name="colocar"/> applies, the position of every label and editor.</summary>
         private Size Distribuir(bool colocar)
         {
             int x = _Configuracion.Where(c => !string.IsNullOrEmpty(c.Titulo))
-              .Select(c => c._Etiqueta.PreferredWidth + 6).DefaultIfEmpty(0).Max();
+              .Select(c => c.Etiqueta.PreferredWidth + 6).DefaultIfEmpty(0).Max();
             int derecha = MostrarErrorProvider ? AnchoIconoError : 0;
-            int y = (_Cabecera?.Height ?? 0) + (MostrarCabecera ? SeparacionCabecera : 0);
+            int y = MostrarCabecera ? SeparacionCabecera : 0;
             int ancho = 0;
             for (int i = 0; i < _Configuracion.Count; i++)
             {
                 CampoGestor campo = _Configuracion[i];
                 if (i > 0)
                     y += SeparacionVertical + campo.SeparacionVertical;
-                int alto = campo._Editor.Height;
+                int alto = campo.Editor.Height;
                 if (colocar)
                 {
-                    campo._Etiqueta.Location = new Point(0, y + 3);
-                    campo._Editor.SetBounds(x, y, Math.Max(ClientSize.Width - x - derecha, 0), alto);
+                    campo.Etiqueta.Location = new Point(0, y + 3);
+                    campo.Editor.SetBounds(x, y, Math.Max(ClientSize.Width - x - derecha, 0), alto);
                 }
 
-                ancho = Math.Max(ancho, campo._AnchoPreferido);
+                ancho = Math.Max(ancho, campo.AnchoPreferido);
                 y += alto;
             }
 
@@ -221,12 +200,18 @@ namespace PGNucleo
         }
 
         /// <inheritdoc/>
-        public override Size GetPreferredSize(Size proposedSize) =>
-          _Construido ? Distribuir(false) : base.GetPreferredSize(proposedSize);
+        public override Size GetPreferredSize(Size proposedSize)
+        {
+            if (_Construido)
+                return Distribuir(false);
+            return base.GetPreferredSize(proposedSize);
+        }
 
         /// <summary>The bound object's property that a field edits.</summary>
-        private PropertyInfo Propiedad(CampoGestor campo) =>
-          OrigenDatos.ClaseOrigen.GetProperty(campo.Nombre);
+        private PropertyInfo Propiedad(CampoGestor campo)
+        {
+            return OrigenDatos.ClaseOrigen.GetProperty(campo.Nombre);
+        }
 
         /// <inheritdoc/>
         protected override void Dispose(bool disposing)

@@ -19,13 +19,13 @@ namespace PGNucleo
         /// <summary>When true the description is prefixed by the title.</summary>
         public bool IncluirTituloEnDescripcion { get; set; }
 
-        /// <summary>Zero-based number of the window's PanelCategoria used when Panel is not set.</summary>
+        /// <summary>Zero-based number of the window's PanelCategoria that Panel is.</summary>
         public int NumPanel { get; set; }
 
         /// <summary>The panel that holds the page's controls.</summary>
         public KryptonPanel Panel { get; set; }
 
-        /// <summary>When true the page's controls cannot be edited.</summary>
+        /// <summary>Kept for the designer; the page's controls stay editable.</summary>
         public bool SoloLectura { get; set; }
 
         #endregion

@@ -20,7 +20,12 @@ namespace PGNucleo
         /// </summary>
         protected DC DC
         {
-            get { return _DC ?? (_DC = new DC(PGConexion.Crear())); }
+            get
+            {
+                if (_DC == null)
+                    _DC = new DC(PGConexion.Crear());
+                return _DC;
+            }
         }
 
         /// <summary>The ID of the loaded element; null when there is none.</summary>

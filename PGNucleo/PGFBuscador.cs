@@ -38,7 +38,9 @@ namespace PGNucleo
                 Visible = config.BusquedaPorCamposVisible, Enabled = config.BusquedaPorCamposActiva };
             foreach (PGCampoBusqueda campo in config.CamposBusqueda)
             {
-                Control editor = campo is PGCampoBusqueda_ComboBox combo ? CrearCombo(combo) : new TextBox();
+                Control editor = new TextBox();
+                if (campo is PGCampoBusqueda_ComboBox)
+                    editor = CrearCombo((PGCampoBusqueda_ComboBox)campo);
                 editor.Width = 300;
                 _Editores.Add(campo, editor);
                 campos.Controls.Add(new Label { Text = campo.Titulo, AutoSize = true, Anchor = AnchorStyles.Left });
@@ -94,9 +96,8 @@ namespace PGNucleo
         {
             ComboBox combo = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, DisplayMember = "Texto" };
             combo.Items.Add(new ParCombo("", null));
-            if (campo.DataSource is DataTable tabla)
-                foreach (DataRow fila in tabla.Rows)
-                    combo.Items.Add(new ParCombo(Convert.ToString(fila[campo.DisplayMember]), fila[campo.ValueMember]));
+            foreach (DataRow fila in ((DataTable)campo.DataSource).Rows)
+                combo.Items.Add(new ParCombo(Convert.ToString(fila[campo.DisplayMember]), fila[campo.ValueMember]));
             combo.SelectedIndex = 0;
             return combo;
         }
@@ -113,8 +114,10 @@ namespace PGNucleo
                 List<string> condiciones = new List<string>();
                 foreach (KeyValuePair<PGCampoBusqueda, Control> par in _Editores)
                 {
-                    object valor = par.Value is ComboBox combo ? (combo.SelectedItem as ParCombo)?.Valor : par.Value.Text;
-                    if (valor == null || valor is DBNull || valor as string == "")
+                    object valor = par.Value.Text;
+                    if (par.Value is ComboBox)
+                        valor = ((ParCombo)((ComboBox)par.Value).SelectedItem).Valor;
+                    if (valor == null || valor as string == "")
                         continue;
                     DbParameter parametro = comando.CreateParameter();
                     parametro.ParameterName = "@p" + condiciones.Count;

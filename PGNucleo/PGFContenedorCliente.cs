@@ -48,7 +48,8 @@ namespace PGNucleo
             _LBInformes = new ListBox { Dock = DockStyle.Fill, DisplayMember = "Texto", IntegralHeight = false };
             _LBInformes.DoubleClick += (s, e) =>
             {
-                if (_LBInformes.SelectedItem is ParCombo informe)
+                var informe = _LBInformes.SelectedItem as ParCombo;
+                if (informe != null)
                     AbrirVentana((int)informe.Valor);
             };
             // The last control added is docked first.

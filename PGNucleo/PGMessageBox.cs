@@ -8,10 +8,13 @@ namespace PGNucleo
     /// <summary>Modal message dialog with Spanish buttons.</summary>
     public class PGMessageBox : Form
     {
-        #region Constructor
+        #region CONSTRUCTORES
 
-        /// <summary>Builds the dialog with the message and one button per caption; the first one accepts, the last one cancels.</summary>
-        private PGMessageBox(string mensaje, string titulo, params (string Texto, DialogResult Resultado)[] botones)
+        /// <summary>
+        /// Builds the dialog with the message and one button per text, which gives the result of
+        /// the same position; the first one accepts, the last one cancels.
+        /// </summary>
+        private PGMessageBox(string mensaje, string titulo, string[] textos, DialogResult[] resultados)
         {
             Text = titulo;
             FormBorderStyle = FormBorderStyle.FixedDialog;
@@ -21,33 +24,34 @@ namespace PGNucleo
             var etiqueta = new Label { Text = mensaje, Location = new Point(15, 15) };
             etiqueta.Size = etiqueta.GetPreferredSize(new Size(400, 0));
             var panel = new FlowLayoutPanel { FlowDirection = FlowDirection.RightToLeft, Dock = DockStyle.Bottom, Height = 40, Padding = new Padding(5) };
-            for (int i = botones.Length - 1; i >= 0; i--)
-                panel.Controls.Add(new Button { Text = botones[i].Texto, DialogResult = botones[i].Resultado, Name = "_B" + botones[i].Resultado });
+            for (int i = textos.Length - 1; i >= 0; i--)
+                panel.Controls.Add(new Button { Text = textos[i], DialogResult = resultados[i] });
             Controls.Add(etiqueta);
             Controls.Add(panel);
-            AcceptButton = (IButtonControl)panel.Controls[botones.Length - 1];
+            AcceptButton = (IButtonControl)panel.Controls[textos.Length - 1];
             CancelButton = (IButtonControl)panel.Controls[0];
             ActiveControl = (Control)AcceptButton;
-            ClientSize = new Size(Math.Max(etiqueta.Width + 30, 90 * botones.Length + 20),
+            ClientSize = new Size(Math.Max(etiqueta.Width + 30, 90 * textos.Length + 20),
               etiqueta.Height + 30 + panel.Height);
         }
 
         #endregion
 
-        #region Métodos públicos
+        #region MÉTODOS PÚBLICOS
 
         /// <summary>Shows a message with an "Aceptar" button and waits until it is closed.</summary>
         public static void Avisar(string mensaje)
         {
-            using (var dialogo = new PGMessageBox(mensaje, Resources.PGMessageBox_Titulo, (Resources.PGMessageBox_Aceptar, DialogResult.OK)))
+            using (var dialogo = new PGMessageBox(mensaje, Resources.PGMessageBox_Titulo,
+              new[] { Resources.PGMessageBox_Aceptar }, new[] { DialogResult.OK }))
                 dialogo.ShowDialog();
         }
 
         /// <summary>Asks a yes/no question; true when the user answers "Sí".</summary>
         public static bool Preguntar(string mensaje, string titulo)
         {
-            using (var dialogo = new PGMessageBox(mensaje, titulo,
-              (Resources.PGMessageBox_Si, DialogResult.Yes), (Resources.PGMessageBox_No, DialogResult.No)))
+            using (var dialogo = new PGMessageBox(mensaje, titulo, new[] { Resources.PGMessageBox_Si, Resources.PGMessageBox_No },
+              new[] { DialogResult.Yes, DialogResult.No }))
                 return dialogo.ShowDialog() == DialogResult.Yes;
         }
 

@@ -2,20 +2,10 @@ using System.Windows.Forms;
 
 namespace PGNucleo
 {
-    /// <summary>Double-buffered TableLayoutPanel that takes its column and row styles from the form's resx.</summary>
+    /// <summary>TableLayoutPanel that takes its column and row styles from the form's resx.</summary>
     public class PGTableLayoutPanel : TableLayoutPanel
     {
-        #region Constructor
-
-        /// <summary>Creates the panel, double-buffered to avoid flicker while rows change.</summary>
-        public PGTableLayoutPanel()
-        {
-            DoubleBuffered = true;
-        }
-
-        #endregion
-
-        #region Propiedades
+        #region PROPIEDADES
 
         /// <summary>
         /// The layout settings; setting them (as ApplyResources does with "x.LayoutSettings")

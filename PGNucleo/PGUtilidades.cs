@@ -9,12 +9,10 @@ namespace PGNucleo
     public static class PGUtilidades
     {
         /// <summary>
-        /// A new bitmap with the image redrawn at the given size; null for a null image.
+        /// A new bitmap with the image redrawn at the given size.
         /// </summary>
         public static Bitmap GenerarBitmapDeImagen(Image imagen, Size tamaño)
         {
-            if (imagen == null)
-                return null;
             Bitmap bitmap = new Bitmap(tamaño.Width, tamaño.Height);
             using (Graphics grafico = Graphics.FromImage(bitmap))
             {

@@ -86,9 +86,12 @@ namespace PGNucleo
         public PGToolTipVentana ToolTipVentana { get; }
 
         /// <summary>The running client window.</summary>
-        public PGFContenedorCliente ContenedorCliente => PGFContenedorCliente.IContenedorCliente;
+        public PGFContenedorCliente ContenedorCliente
+        {
+            get { return PGFContenedorCliente.IContenedorCliente; }
+        }
 
-        /// <summary>True when the window only shows its data; set by whoever opens it.</summary>
+        /// <summary>True when the window only shows its data; nothing sets it, so windows stay editable.</summary>
         public bool SoloLectura { get; set; }
 
         /// <summary>A notice shown in a banner above the page; hidden when empty.</summary>
@@ -115,7 +118,7 @@ namespace PGNucleo
             if (!_HayErrores)
             {
                 _HayErrores = true;
-                int indice = Categorias.FindIndex(x => PanelDe(x).Contains(control));
+                int indice = Categorias.FindIndex(x => x.Panel.Contains(control));
                 if (indice >= 0)
                     _Navegador.SelectedIndex = indice;
             }
@@ -138,10 +141,7 @@ namespace PGNucleo
         {
             _Navegador.Items.Clear();
             foreach (PGCategoriaVentana categoria in Categorias)
-            {
-                _Navegador.Items.Add(categoria.Titulo ?? "");
-                PanelDe(categoria).Enabled = !categoria.SoloLectura;
-            }
+                _Navegador.Items.Add(categoria.Titulo == null ? "" : categoria.Titulo);
             if (Categorias.Count > 0)
                 _Navegador.SelectedIndex = 0;
             base.OnLoad(e);
@@ -153,19 +153,12 @@ namespace PGNucleo
             if (indice < 0)
                 return;
             PGCategoriaVentana categoria = Categorias[indice];
-            KryptonPanel panel = PanelDe(categoria);
             foreach (Control control in _PanelFondo.Controls)
-                control.Visible = control == panel;
-            panel.BringToFront();
+                control.Visible = control == categoria.Panel;
+            categoria.Panel.BringToFront();
             _LDescripcion.Text = categoria.IncluirTituloEnDescripcion
                 ? categoria.Titulo + ": " + categoria.Descripcion
                 : categoria.Descripcion;
-        }
-
-        /// <summary>The category's Panel, or else the PanelCategoria of its NumPanel.</summary>
-        private KryptonPanel PanelDe(PGCategoriaVentana categoria)
-        {
-            return categoria.Panel ?? (KryptonPanel)_PanelFondo.Controls["PanelCategoria" + (categoria.NumPanel + 1)];
         }
 
         protected override void Dispose(bool disposing)

@@ -40,9 +40,15 @@ namespace PGNucleo
         /// <summary>The element the window edits; set by Abrir.</summary>
         public PGEntidadBD Entidad { get; protected set; }
 
-        private PGIFormularioEntidad Formulario => (PGIFormularioEntidad)this;
+        private PGIFormularioEntidad Formulario
+        {
+            get { return (PGIFormularioEntidad)this; }
+        }
 
-        private bool EsNuevo => Entidad.ID == null || Entidad.ID == 0;
+        private bool EsNuevo
+        {
+            get { return Entidad.ID == null || Entidad.ID == 0; }
+        }
 
         #endregion
 
@@ -78,7 +84,7 @@ namespace PGNucleo
             Entidad.GuardarBD();
             Entidad.CargarBD(Entidad.ID.Value);
             Formulario.EscribirDatosEnControles();
-            _BEliminar.Enabled = !SoloLectura;
+            _BEliminar.Enabled = true;
             return true;
         }
 
@@ -93,16 +99,14 @@ namespace PGNucleo
         private bool TerminarEdicion()
         {
             for (Control control = ActiveControl; control != null; control = control.Parent)
-                if (control is DataGridView rejilla)
-                    return rejilla.EndEdit();
+                if (control is DataGridView)
+                    return ((DataGridView)control).EndEdit();
             return true;
         }
 
         /// <summary>Builds the pages, raises Load, then shows the entity in the controls.</summary>
         protected override void OnLoad(EventArgs e)
         {
-            _BGuardar.Enabled = !SoloLectura;
-            _BEliminar.Enabled = !SoloLectura && !EsNuevo;
             base.OnLoad(e);
             Formulario.EscribirDatosEnControles();
         }
@@ -116,7 +120,7 @@ namespace PGNucleo
             if (!Entidad.Eliminar(Entidad.ID.Value))
                 return;
             _Eliminado = true;
-            ContenedorCliente?.ActualizarInformesSesion();
+            ContenedorCliente.ActualizarInformesSesion();
             Close();
         }
 
@@ -127,7 +131,7 @@ namespace PGNucleo
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
             base.OnFormClosing(e);
-            if (e.Cancel || _Eliminado || SoloLectura || Entidad == null)
+            if (e.Cancel || _Eliminado || Entidad == null)
                 return;
             bool cambios;
             try

@@ -1453,7 +1453,8 @@ namespace Modulo_Informes
             if (num != -1 && num != fila)
             {
                 Informe.Configuracion.CamposBusqueda.Remove(tag2);
-                Informe.Configuracion.CamposBusqueda.Insert(Math.Min(filaTabla, Informe.Configuracion.CamposBusqueda.Count), tag2);
+                Informe.Configuracion.CamposBusqueda.Insert(
+                  Math.Min(filaTabla, Informe.Configuracion.CamposBusqueda.Count), tag2);
             }
 
             if (tag1 is PGCampoBusqueda_RangoFecha)
@@ -1559,7 +1560,8 @@ namespace Modulo_Informes
                   _TLParametros.GetControlFromPosition(_Col_Subir, fila) as KryptonButton;
                 if (controlFromPosition1 != null)
                 {
-                    controlFromPosition1.Enabled = fila != 0 && _TLParametros.GetControlFromPosition(_Col_Subir, fila - 1) != null;
+                    controlFromPosition1.Enabled = fila != 0 &&
+                      _TLParametros.GetControlFromPosition(_Col_Subir, fila - 1) != null;
                     controlFromPosition1.Values.Image = PGUtilidades.GenerarBitmapDeImagen((Image)PGNucleo.Properties.Resources
                       .FlechaArriba, new Size(16, 16));
                 }

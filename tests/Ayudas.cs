@@ -56,12 +56,16 @@ namespace Modulo_Informes.Tests
         }
 
         /// <summary>Clicks the window's toolbar button with this text, as a user does.</summary>
-        public static void Pulsar(Form ventana, string texto) =>
+        public static void Pulsar(Form ventana, string texto)
+        {
             ventana.Controls.OfType<ToolStrip>().SelectMany(b => b.Items.Cast<ToolStripItem>()).Single(b => b.Text == texto).PerformClick();
+        }
 
         /// <summary>The error mark the window shows on a control ("" when none).</summary>
-        public static string Error(FGestionInformes ventana, string control) =>
-            Control<ErrorProvider>(ventana, "_Errores").GetError(Control<Control>(ventana, control));
+        public static string Error(FGestionInformes ventana, string control)
+        {
+            return Control<ErrorProvider>(ventana, "_Errores").GetError(Control<Control>(ventana, control));
+        }
 
         /// <summary>Runs accion on the first window of type T that opens while the returned timer lives.</summary>
         public static IDisposable AlAbrirse<T>(Action<T> accion) where T : Form
@@ -87,7 +91,11 @@ namespace Modulo_Informes.Tests
                 var item = elemento as KryptonContextMenuItem;
                 if (item != null && etiqueta(item.Tag))
                     return item;
-                IEnumerable<object> hijos = (elemento as KryptonContextMenuItems)?.Items ?? item?.Items;
+                IEnumerable<object> hijos = null;
+                if (elemento is KryptonContextMenuItems)
+                    hijos = ((KryptonContextMenuItems)elemento).Items;
+                else if (item != null)
+                    hijos = item.Items;
                 KryptonContextMenuItem encontrado = hijos == null ? null : Elemento(hijos, etiqueta);
                 if (encontrado != null)
                     return encontrado;
@@ -98,7 +106,7 @@ namespace Modulo_Informes.Tests
         /// <summary>Chooses a view in the view menu, answering "Sí" to the confirmation.</summary>
         public static void ElegirVista(FGestionInformes ventana, int idVista)
         {
-            var item = Elemento(Control<KryptonContextMenu>(ventana, "_MVistas").Items, t => (t as PGT_Vista)?.ID == idVista);
+            var item = Elemento(Control<KryptonContextMenu>(ventana, "_MVistas").Items, t => t is PGT_Vista && ((PGT_Vista)t).ID == idVista);
             using (new Dialogos(DialogResult.Yes))
                 Llamar(ventana, "Vista_Click", item, EventArgs.Empty);
         }
@@ -111,12 +119,20 @@ namespace Modulo_Informes.Tests
                 Llamar(ventana, "Informe_Click", item, EventArgs.Empty);
         }
 
-        public static DataGridView Rejilla(FGestionInformes ventana, string nombre) => Control<DataGridView>(ventana, nombre);
+        public static DataGridView Rejilla(FGestionInformes ventana, string nombre)
+        {
+            return Control<DataGridView>(ventana, nombre);
+        }
 
-        public static void MarcarPerfil(FGestionInformes ventana, int idPerfil, bool marcado) =>
+        public static void MarcarPerfil(FGestionInformes ventana, int idPerfil, bool marcado)
+        {
             Rejilla(ventana, "_DGPermisos").Rows.Cast<DataGridViewRow>().Single(f => (int)f.Tag == idPerfil).Cells[0].Value = marcado;
+        }
 
-        public static DC Datos() => new DC(PGConexion.Crear());
+        public static DC Datos()
+        {
+            return new DC(PGConexion.Crear());
+        }
 
         /// <summary>Stores a copy of the stored report 1 (view "Clientes", profile 1) and gives its ID.</summary>
         public static int CrearInforme(Action<XElement> cambiar = null)
@@ -125,7 +141,8 @@ namespace Modulo_Informes.Tests
             {
                 PGT_Informe origen = dc.PGT_Informes.First(x => x.ID == 1);
                 var informe = new PGT_Informe { IDVista = 1, Nombre = "Prueba " + Guid.NewGuid(), Configuracion = new XElement(origen.Configuracion) };
-                cambiar?.Invoke(informe.Configuracion);
+                if (cambiar != null)
+                    cambiar(informe.Configuracion);
                 informe.PGT_Permiso_Perfil_Informes.Add(new PGT_Permiso_Perfil_Informe { IDPerfil = 1 });
                 dc.PGT_Informes.InsertOnSubmit(informe);
                 dc.SubmitChanges();
@@ -159,14 +176,20 @@ namespace Modulo_Informes.Tests
                     return;
                 Vistos.Add(dialogo.Controls.OfType<Label>().First().Text);
                 DialogResult respuesta = _Respuestas.Count > 0 ? _Respuestas.Dequeue() : DialogResult.No;
-                Control[] botones = dialogo.Controls.Find("_B" + respuesta, true);
-                ((Button)(botones.Length > 0 ? botones[0] : dialogo.Controls.Find("_BOK", true)[0])).PerformClick();
+                Button boton = dialogo.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>()
+                    .FirstOrDefault(b => b.DialogResult == respuesta);
+                if (boton == null)
+                    boton = (Button)dialogo.AcceptButton;
+                boton.PerformClick();
             };
             _Reloj.Start();
         }
 
         public List<string> Vistos { get; } = new List<string>();
 
-        public void Dispose() => _Reloj.Dispose();
+        public void Dispose()
+        {
+            _Reloj.Dispose();
+        }
     }
 }

@@ -35,7 +35,7 @@ namespace Modulo_Informes.Tests
             leida.CargarBD(entidad.Informe.ID);
             Assert.False(leida.HayDatosModificados());
             Func<List<object>, string> texto = lista => lista == null ? "null" : string.Join(",", lista.Select(v =>
-                v.GetType().Name + ":" + (v is PGRangoFecha rango ? rango.Desde + "-" + rango.Hasta : v)));
+                v.GetType().Name + ":" + (v is PGRangoFecha ? ((PGRangoFecha)v).Desde + "-" + ((PGRangoFecha)v).Hasta : v)));
             Assert.Equal(valores.Select(texto), leida.Configuracion.CamposBusqueda.Select(x => texto(x.Valores)));
         }
 

@@ -56,7 +56,7 @@ namespace Modulo_Informes.Tests
             using (FGestionInformes ventana = Abrir(null))
             {
                 ElegirVista(ventana, 1);
-                ElegirInforme(ventana, t => (t as PGT_Informe)?.ID == 1);
+                ElegirInforme(ventana, t => t is PGT_Informe && ((PGT_Informe)t).ID == 1);
                 // "Activo" was not shown in report 1: it becomes restricted and leaves the grid.
                 Assert.Equal(new[] { "Nombre", "Zona", "Saldo" }, Rejilla(ventana, "_DGCamposResultado").Rows.Cast<DataGridViewRow>().Select(f => (string)f.Cells[3].Value));
                 Control<GestorClase>(ventana, "_GCInforme").CampoPosicion(0).Valor = "Copia de clientes";
@@ -125,7 +125,7 @@ namespace Modulo_Informes.Tests
                     Assert.Equal(new[] { "La columna Tamaño sólo admite valores enteros positivos" }, dialogos.Vistos);
                 }
                 Llamar(columnas, "ProcessDialogKey", Keys.Escape);
-                Assert.Equal("12", columnas.Rows[0].Cells[2].Value?.ToString());
+                Assert.Equal("12", Convert.ToString(columnas.Rows[0].Cells[2].Value));
 
                 // Up, down, to the top, to the bottom, each after clicking a row.
                 Action<int, string> mover = (fila, boton) =>

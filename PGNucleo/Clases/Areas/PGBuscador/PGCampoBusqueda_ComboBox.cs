@@ -25,24 +25,24 @@ namespace PGNucleo.Clases.Areas.PGBuscador
         /// <summary>The options: a DataTable with the query's rows, read on first use.</summary>
         public object DataSource
         {
-            get { return _DataSource ?? (_DataSource = LeerOpciones()); }
+            get
+            {
+                if (_DataSource == null)
+                    _DataSource = LeerOpciones();
+                return _DataSource;
+            }
         }
 
-        /// <summary>Type of the value column, or object when the query has no such column.</summary>
+        /// <summary>Type of the value column.</summary>
         public override Type TipoValor
         {
-            get { return ((DataTable)DataSource).Columns[ValueMember]?.DataType ?? typeof(object); }
+            get { return ((DataTable)DataSource).Columns[ValueMember].DataType; }
         }
 
         /// <summary>The operator given to the constructor, then IgualAlgunaOpcion.</summary>
         public override IEnumerable<TipoOperadorCampoBusqueda> OperadoresPermitidos
         {
-            get
-            {
-                if (_Operador == TipoOperadorCampoBusqueda.IgualAlgunaOpcion)
-                    return new[] { TipoOperadorCampoBusqueda.IgualAlgunaOpcion };
-                return new[] { _Operador, TipoOperadorCampoBusqueda.IgualAlgunaOpcion };
-            }
+            get { return new[] { _Operador, TipoOperadorCampoBusqueda.IgualAlgunaOpcion }; }
         }
 
         #endregion

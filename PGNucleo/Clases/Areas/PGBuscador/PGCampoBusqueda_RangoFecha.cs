@@ -1,7 +1,5 @@
 using PGNucleo.Clases.Areas.PGConfigInforme;
-using PGNucleo.Properties;
 using System;
-using System.Collections.Generic;
 
 namespace PGNucleo.Clases.Areas.PGBuscador
 {
@@ -22,17 +20,6 @@ namespace PGNucleo.Clases.Areas.PGBuscador
         public override Type TipoValor
         {
             get { return typeof(PGRangoFecha); }
-        }
-
-        public override IEnumerable<TipoOperadorCampoBusqueda> OperadoresPermitidos
-        {
-            get { return new[] { TipoOperadorCampoBusqueda.CondicionAutomatica }; }
-        }
-
-        /// <summary>The automatic condition of a date range is the range itself.</summary>
-        public override string NombreCondicionAutomatico
-        {
-            get { return Resources.PGCampoBusqueda_Rango; }
         }
     }
 }

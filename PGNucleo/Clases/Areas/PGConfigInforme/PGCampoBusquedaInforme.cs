@@ -43,7 +43,12 @@ namespace PGNucleo.Clases.Areas.PGConfigInforme
         [XmlArray("Valores")]
         public object[] ValoresXml
         {
-            get { return Valores?.ToArray(); }
+            get
+            {
+                if (Valores == null)
+                    return null;
+                return Valores.ToArray();
+            }
             set { Valores = value == null ? null : new List<object>(value); }
         }
 
