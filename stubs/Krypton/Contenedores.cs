@@ -9,7 +9,7 @@ using System.Windows.Forms;
 
 namespace ComponentFactory.Krypton.Toolkit
 {
-    #region Valores y estados
+    #region VALORES Y ESTADOS
 
     /// <summary>Heading text and image of a group.</summary>
     public class ValoresCabecera
@@ -19,10 +19,18 @@ namespace ComponentFactory.Krypton.Toolkit
         internal ValoresCabecera(Label cabecera) { _Cabecera = cabecera; }
 
         /// <summary>Heading text.</summary>
-        public string Heading { get => _Cabecera.Text; set => _Cabecera.Text = value; }
+        public string Heading
+        {
+            get { return _Cabecera.Text; }
+            set { _Cabecera.Text = value; }
+        }
 
         /// <summary>Image shown at the left of the heading.</summary>
-        public Image Image { get => _Cabecera.Image; set => _Cabecera.Image = value; }
+        public Image Image
+        {
+            get { return _Cabecera.Image; }
+            set { _Cabecera.Image = value; }
+        }
     }
 
     /// <summary>Background of a group's client area.</summary>
@@ -34,7 +42,11 @@ namespace ComponentFactory.Krypton.Toolkit
         internal FondoPaleta(Action<Color> aplicar) { _Aplicar = aplicar; }
 
         /// <summary>Background colour.</summary>
-        public Color Color1 { get => _Color1; set { _Color1 = value; _Aplicar(value); } }
+        public Color Color1
+        {
+            get { return _Color1; }
+            set { _Color1 = value; _Aplicar(value); }
+        }
     }
 
     /// <summary>Border settings; the owner draws its border once one is set.</summary>
@@ -47,10 +59,18 @@ namespace ComponentFactory.Krypton.Toolkit
         internal BordePaleta(Action aplicar) { _Aplicar = aplicar; }
 
         /// <summary>Whether the border is drawn.</summary>
-        public InheritBool Draw { get => _Draw; set { _Draw = value; _Aplicar(); } }
+        public InheritBool Draw
+        {
+            get { return _Draw; }
+            set { _Draw = value; _Aplicar(); }
+        }
 
         /// <summary>Which sides are drawn.</summary>
-        public PaletteDrawBorders DrawBorders { get => _DrawBorders; set { _DrawBorders = value; _Aplicar(); } }
+        public PaletteDrawBorders DrawBorders
+        {
+            get { return _DrawBorders; }
+            set { _DrawBorders = value; _Aplicar(); }
+        }
     }
 
     /// <summary>Common state of a group: background and border.</summary>
@@ -71,7 +91,7 @@ namespace ComponentFactory.Krypton.Toolkit
 
     #endregion
 
-    #region Contenedores
+    #region CONTENEDORES
 
     /// <summary>Panel that takes part in designer initialization.</summary>
     public class KryptonPanel : Panel, ISupportInitialize
@@ -93,12 +113,6 @@ namespace ComponentFactory.Krypton.Toolkit
         {
             Panel = new KryptonPanel { Dock = DockStyle.Fill, Name = "Panel" };
             Controls.Add(Panel);
-            // When the panel's contents change size, an auto-sized group has its parent lay it out again.
-            Panel.Layout += (s, e) =>
-            {
-                if (AutoSize && e.AffectedProperty == "PreferredSize")
-                    Parent?.PerformLayout(this, "PreferredSize");
-            };
             if (!conCabecera)
                 return;
             BorderStyle = BorderStyle.FixedSingle;
@@ -114,13 +128,6 @@ namespace ComponentFactory.Krypton.Toolkit
 
         /// <summary>Client panel; the group's children go into its Controls.</summary>
         public KryptonPanel Panel { get; }
-
-        /// <summary>Size that fits the client panel's contents below the heading (used when AutoSize).</summary>
-        public override Size GetPreferredSize(Size propuesto)
-        {
-            Size interior = Panel.GetPreferredSize(Size.Empty), borde = Size - ClientSize;
-            return new Size(interior.Width + borde.Width, interior.Height + (_Cabecera?.Height ?? 0) + borde.Height);
-        }
 
         /// <summary>Nothing to defer: the group applies each setting at once.</summary>
         public void BeginInit() { }

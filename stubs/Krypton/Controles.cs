@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 namespace ComponentFactory.Krypton.Toolkit
 {
-    #region Valores y estados
+    #region VALORES Y ESTADOS
 
     /// <summary>Text shown by a control; writes through to the control's Text.</summary>
     public class ValoresTexto
@@ -18,7 +18,11 @@ namespace ComponentFactory.Krypton.Toolkit
         internal ValoresTexto(Control control) { _Control = control; }
 
         /// <summary>The control's text.</summary>
-        public string Text { get => _Control.Text; set => _Control.Text = value; }
+        public string Text
+        {
+            get { return _Control.Text; }
+            set { _Control.Text = value; }
+        }
     }
 
     /// <summary>Text and image shown by a button.</summary>
@@ -29,7 +33,11 @@ namespace ComponentFactory.Krypton.Toolkit
         internal ValoresBoton(ButtonBase boton) : base(boton) { _Boton = boton; }
 
         /// <summary>The button's image, shown before its text.</summary>
-        public Image Image { get => _Boton.Image; set => _Boton.Image = value; }
+        public Image Image
+        {
+            get { return _Boton.Image; }
+            set { _Boton.Image = value; }
+        }
     }
 
     /// <summary>Text alignment of a content; the owner applies it when set.</summary>
@@ -43,7 +51,7 @@ namespace ComponentFactory.Krypton.Toolkit
         /// <summary>Horizontal alignment of the text.</summary>
         public PaletteRelativeAlign TextH
         {
-            get => _TextH;
+            get { return _TextH; }
             set { _TextH = value; _Aplicar(value); }
         }
     }
@@ -63,7 +71,7 @@ namespace ComponentFactory.Krypton.Toolkit
 
     #endregion
 
-    #region Controles
+    #region CONTROLES
 
     /// <summary>Push button.</summary>
     public class KryptonButton : Button
@@ -83,7 +91,7 @@ namespace ComponentFactory.Krypton.Toolkit
         /// <summary>Look; LowProfile draws a flat button with no border.</summary>
         public ButtonStyle ButtonStyle
         {
-            get => _ButtonStyle;
+            get { return _ButtonStyle; }
             set
             {
                 _ButtonStyle = value;
@@ -109,14 +117,11 @@ namespace ComponentFactory.Krypton.Toolkit
         /// <summary>Menu this button drops; the menu opens below this button.</summary>
         public KryptonContextMenu KryptonContextMenu
         {
-            get => _Menu;
+            get { return _Menu; }
             set
             {
-                if (_Menu != null && _Menu.Boton == this)
-                    _Menu.Boton = null;
                 _Menu = value;
-                if (value != null)
-                    value.Boton = this;
+                value.Boton = this;
             }
         }
 

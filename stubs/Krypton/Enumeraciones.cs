@@ -3,7 +3,7 @@
 
 namespace ComponentFactory.Krypton.Toolkit
 {
-    #region Enumeraciones
+    #region ENUMERACIONES
 
     /// <summary>Look of a <see cref="KryptonButton"/>.</summary>
     public enum ButtonStyle { LowProfile }

@@ -9,7 +9,7 @@ using System.Windows.Forms;
 
 namespace ComponentFactory.Krypton.Toolkit
 {
-    #region Menú
+    #region MENÚ
 
     /// <summary>Context menu: groups of items, built into a ContextMenuStrip each time it is shown.</summary>
     public class KryptonContextMenu : Component
@@ -19,38 +19,32 @@ namespace ComponentFactory.Krypton.Toolkit
         /// <summary>Groups of items, shown in sequence.</summary>
         public List<ElementoMenu> Items { get; } = new List<ElementoMenu>();
 
-        /// <summary>The drop button this menu is assigned to, if any.</summary>
+        /// <summary>The drop button this menu is assigned to.</summary>
         internal KryptonDropButton Boton { get; set; }
 
-        /// <summary>
-        /// Opens the menu below its drop button, or below <paramref name="caller"/> when no button
-        /// holds it (at the mouse when the caller is not a control).
-        /// </summary>
+        /// <summary>Opens the menu below its drop button.</summary>
         public void Show(object caller, KryptonContextMenuPositionH h, KryptonContextMenuPositionV v)
         {
-            _Menu?.Dispose();
+            if (_Menu != null)
+                _Menu.Dispose();
             _Menu = new ContextMenuStrip();
             foreach (ElementoMenu elemento in Items)
                 elemento.Anadir(_Menu.Items);
-            Control ancla = (Control)Boton ?? caller as Control;
-            if (ancla != null)
-                _Menu.Show(ancla, new Point(0, ancla.Height));
-            else
-                _Menu.Show(Cursor.Position);
+            _Menu.Show(Boton, new Point(0, Boton.Height));
         }
 
         /// <summary>Releases the shown menu.</summary>
         protected override void Dispose(bool disposing)
         {
-            if (disposing)
-                _Menu?.Dispose();
+            if (disposing && _Menu != null)
+                _Menu.Dispose();
             base.Dispose(disposing);
         }
     }
 
     #endregion
 
-    #region Elementos
+    #region ELEMENTOS
 
     /// <summary>Common base of the menu's elements.</summary>
     public abstract class ElementoMenu
@@ -110,7 +104,11 @@ namespace ComponentFactory.Krypton.Toolkit
         internal override void Anadir(ToolStripItemCollection destino)
         {
             var entrada = new ToolStripMenuItem(Text, Image);
-            entrada.Click += (s, e) => Click?.Invoke(this, EventArgs.Empty);
+            entrada.Click += (s, e) =>
+            {
+                if (Click != null)
+                    Click(this, EventArgs.Empty);
+            };
             foreach (ElementoMenu elemento in Items)
                 elemento.Anadir(entrada.DropDownItems);
             destino.Add(entrada);

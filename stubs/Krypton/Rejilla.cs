@@ -7,7 +7,7 @@ using System.Windows.Forms;
 
 namespace ComponentFactory.Krypton.Toolkit
 {
-    #region Estilos y estados
+    #region ESTILOS Y ESTADOS
 
     /// <summary>Style names of a grid's parts.</summary>
     public class EstiloRejilla
@@ -68,7 +68,7 @@ namespace ComponentFactory.Krypton.Toolkit
 
     #endregion
 
-    #region Rejilla, columnas y celdas
+    #region REJILLA, COLUMNAS Y CELDAS
 
     /// <summary>Data grid.</summary>
     public class KryptonDataGridView : DataGridView

@@ -60,7 +60,7 @@ namespace SqlServerMariaDB
             set
             {
                 _Conexion = (ConexionMariaDB)value;
-                _Comando.Connection = _Conexion?.Interna;
+                _Comando.Connection = _Conexion == null ? null : _Conexion.Interna;
             }
         }
 
@@ -70,11 +70,14 @@ namespace SqlServerMariaDB
             set
             {
                 _Transaccion = (TransaccionMariaDB)value;
-                _Comando.Transaction = _Transaccion?.Interna;
+                _Comando.Transaction = _Transaccion == null ? null : _Transaccion.Interna;
             }
         }
 
-        protected override DbParameterCollection DbParameterCollection => _Comando.Parameters;
+        protected override DbParameterCollection DbParameterCollection
+        {
+            get { return _Comando.Parameters; }
+        }
 
         #endregion
 
@@ -92,23 +95,39 @@ namespace SqlServerMariaDB
         /// </summary>
         private static string Traducir(string sql)
         {
-            if (sql == null)
-                return null;
             sql = _SelectTop.Replace(sql, "$1$3 LIMIT $2");
             return sql.Replace(_IdentidadSqlServer, ";SELECT LAST_INSERT_ID() AS [value]");
         }
 
-        public override void Cancel() => _Comando.Cancel();
+        public override void Cancel()
+        {
+            _Comando.Cancel();
+        }
 
-        public override int ExecuteNonQuery() => _Comando.ExecuteNonQuery();
+        public override int ExecuteNonQuery()
+        {
+            return _Comando.ExecuteNonQuery();
+        }
 
-        public override object ExecuteScalar() => _Comando.ExecuteScalar();
+        public override object ExecuteScalar()
+        {
+            return _Comando.ExecuteScalar();
+        }
 
-        public override void Prepare() => _Comando.Prepare();
+        public override void Prepare()
+        {
+            _Comando.Prepare();
+        }
 
-        protected override DbParameter CreateDbParameter() => _Comando.CreateParameter();
+        protected override DbParameter CreateDbParameter()
+        {
+            return _Comando.CreateParameter();
+        }
 
-        protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior) => _Comando.ExecuteReader(behavior);
+        protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior)
+        {
+            return _Comando.ExecuteReader(behavior);
+        }
 
         protected override void Dispose(bool disposing)
         {

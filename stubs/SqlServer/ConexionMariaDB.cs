@@ -18,7 +18,10 @@ namespace SqlServerMariaDB
         private readonly MySqlConnection _Conexion = new MySqlConnection();
 
         /// <summary>The wrapped MariaDB connection.</summary>
-        internal MySqlConnection Interna => _Conexion;
+        internal MySqlConnection Interna
+        {
+            get { return _Conexion; }
+        }
 
         public override string ConnectionString
         {
@@ -26,13 +29,25 @@ namespace SqlServerMariaDB
             set { _Conexion.ConnectionString = value; }
         }
 
-        public override string Database => _Conexion.Database;
+        public override string Database
+        {
+            get { return _Conexion.Database; }
+        }
 
-        public override string DataSource => _Conexion.DataSource;
+        public override string DataSource
+        {
+            get { return _Conexion.DataSource; }
+        }
 
-        public override string ServerVersion => _Conexion.ServerVersion;
+        public override string ServerVersion
+        {
+            get { return _Conexion.ServerVersion; }
+        }
 
-        public override ConnectionState State => _Conexion.State;
+        public override ConnectionState State
+        {
+            get { return _Conexion.State; }
+        }
 
         #endregion
 
@@ -51,14 +66,25 @@ namespace SqlServerMariaDB
                 comando.ExecuteNonQuery();
         }
 
-        public override void Close() => _Conexion.Close();
+        public override void Close()
+        {
+            _Conexion.Close();
+        }
 
-        public override void ChangeDatabase(string databaseName) => _Conexion.ChangeDatabase(databaseName);
+        public override void ChangeDatabase(string databaseName)
+        {
+            _Conexion.ChangeDatabase(databaseName);
+        }
 
         protected override DbTransaction BeginDbTransaction(IsolationLevel isolationLevel)
-            => new TransaccionMariaDB(this, _Conexion.BeginTransaction(isolationLevel));
+        {
+            return new TransaccionMariaDB(this, _Conexion.BeginTransaction(isolationLevel));
+        }
 
-        protected override DbCommand CreateDbCommand() => new ComandoMariaDB(_Conexion.CreateCommand(), this);
+        protected override DbCommand CreateDbCommand()
+        {
+            return new ComandoMariaDB(_Conexion.CreateCommand(), this);
+        }
 
         protected override void Dispose(bool disposing)
         {

@@ -20,7 +20,10 @@ namespace SqlServerMariaDB
         #region METODOS
 
         /// <summary>A new, closed connection that rewrites SQL Server's T-SQL for MariaDB.</summary>
-        public override DbConnection CreateConnection() => new ConexionMariaDB();
+        public override DbConnection CreateConnection()
+        {
+            return new ConexionMariaDB();
+        }
 
         #endregion
     }

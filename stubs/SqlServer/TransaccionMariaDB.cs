@@ -16,9 +16,15 @@ namespace SqlServerMariaDB
         /// <summary>The wrapped MariaDB transaction.</summary>
         internal MySqlTransaction Interna { get; }
 
-        protected override DbConnection DbConnection => _Conexion;
+        protected override DbConnection DbConnection
+        {
+            get { return _Conexion; }
+        }
 
-        public override IsolationLevel IsolationLevel => Interna.IsolationLevel;
+        public override IsolationLevel IsolationLevel
+        {
+            get { return Interna.IsolationLevel; }
+        }
 
         #endregion
 
@@ -30,9 +36,15 @@ namespace SqlServerMariaDB
             Interna = transaccion;
         }
 
-        public override void Commit() => Interna.Commit();
+        public override void Commit()
+        {
+            Interna.Commit();
+        }
 
-        public override void Rollback() => Interna.Rollback();
+        public override void Rollback()
+        {
+            Interna.Rollback();
+        }
 
         protected override void Dispose(bool disposing)
         {
