@@ -73,12 +73,15 @@ namespace Modulo_Informes
         internal void CargarConfiguracion(int idInforme)
 		{
 			PGT_Informe informe = DC.PGT_Informes.FirstOrDefault(x => x.ID == idInforme);
-			CargarConfiguracion(informe);
+			if (informe == null)
+				throw new PGExcepcion_ElementoNoEncontrado();
+			// As in CargarBD, a report without stored XML loads nothing: the current configuration stays.
+			if (informe.Configuracion != null) CargarConfiguracion(informe);
 		}
 
 		/// <summary>
-		/// Requires informe.Configuracion to be non-null. CargarBD checks this before calling; the
-		/// int overload does not, and it fails when no report has that ID.
+		/// Requires informe.Configuracion to be non-null. CargarBD and the int overload check this
+		/// before calling.
 		/// </summary>
 		private void CargarConfiguracion(PGT_Informe informe)
 		{

@@ -1016,8 +1016,9 @@ namespace Modulo_Informes
             var tag4 = (controlFromPosition14 as GestorClase).Tag as PGCampoBusqueda;
             // The typed operator and value must be saved before the controls are removed. The
             // rebuild works only from the data objects, so anything not read here would be lost.
-            LeerCampoParametros(indiceAbajo, indiceAbajo);
-            LeerCampoParametros(indiceAbajo - 1, indiceAbajo - 1);
+            // Each field keeps its list position; saving puts the list in screen order.
+            LeerCampoParametros(indiceAbajo, Informe.Configuracion.CamposBusqueda.IndexOf(tag1));
+            LeerCampoParametros(indiceAbajo - 1, Informe.Configuracion.CamposBusqueda.IndexOf(tag2));
             _TLParametros.Controls.Remove(controlFromPosition1);
             _TLParametros.Controls.Remove(controlFromPosition2);
             _TLParametros.Controls.Remove(controlFromPosition3);
@@ -1446,15 +1447,12 @@ namespace Modulo_Informes
             tag2.Configurable = controlFromPosition1.Checked;
             tag2.Titulo = controlFromPosition2.Text;
             // The object is repositioned only when it is in the list and its index differs from
-            // the table row. IndexOf returns -1 for a row whose object was already removed. A table
-            // row past the list's end (rows left empty by deletes) puts the object last; saving
-            // puts the list in screen order.
+            // filaTabla. IndexOf returns -1 for a row whose object was already removed.
             int num = Informe.Configuracion.CamposBusqueda.IndexOf(tag2);
-            if (num != -1 && num != fila)
+            if (num != -1 && num != filaTabla)
             {
                 Informe.Configuracion.CamposBusqueda.Remove(tag2);
-                Informe.Configuracion.CamposBusqueda.Insert(
-                  Math.Min(filaTabla, Informe.Configuracion.CamposBusqueda.Count), tag2);
+                Informe.Configuracion.CamposBusqueda.Insert(filaTabla, tag2);
             }
 
             if (tag1 is PGCampoBusqueda_RangoFecha)

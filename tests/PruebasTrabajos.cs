@@ -172,15 +172,19 @@ namespace Modulo_Informes.Tests
                 Func<int, CheckBox> configurable = fila => (CheckBox)tabla.GetControlFromPosition(3, fila);
 
                 ComboBox nuevo = Control<ComboBox>(ventana, "_CBNuevoCampo");
-                nuevo.SelectedItem = nuevo.Items.Cast<ParCombo>().Single(x => ((PGCampoBusqueda)x.Valor).Campo == "Numero");
-                Llamar(ventana, "_BAnadir_Click", null, EventArgs.Empty);
-                Assert.Equal(new[] { "Fecha", "Vencimiento", "Cliente", "Numero" }, Enumerable.Range(0, 4).Select(f => ((PGCampoBusqueda)valor(f).Tag).Campo));
+                foreach (string campo in new[] { "Numero", "Cliente", "Vencimiento" })
+                {
+                    nuevo.SelectedItem = nuevo.Items.Cast<ParCombo>().Single(x => ((PGCampoBusqueda)x.Valor).Campo == campo);
+                    Llamar(ventana, "_BAnadir_Click", null, EventArgs.Empty);
+                }
+                Assert.Equal(new[] { "Fecha", "Vencimiento", "Cliente", "Numero", "Cliente", "Vencimiento" }, Enumerable.Range(0, 6).Select(f => ((PGCampoBusqueda)valor(f).Tag).Campo));
 
                 // The date range offers the special ranges and the typed range.
                 Assert.Equal(9, operador(0).Items.Count);
                 operador(0).SelectedItem = ParCombo.BuscarPorValor(operador(0), PGConfigInforme.TipoRangoEspecial.MesAnterior);
-                operador(2).SelectedItem = ParCombo.BuscarPorValor(operador(2), PGCampoBusqueda.TipoOperadorCampoBusqueda.Contiene);
-                valor(2).CampoPosicion(0).Valor = "Mar";
+                operador(4).SelectedItem = ParCombo.BuscarPorValor(operador(4), PGCampoBusqueda.TipoOperadorCampoBusqueda.Contiene);
+                valor(4).CampoPosicion(0).Valor = "Mar";
+                configurable(4).Checked = false;
                 operador(3).SelectedItem = ParCombo.BuscarPorValor(operador(3), PGCampoBusqueda.TipoOperadorCampoBusqueda.Igual);
                 valor(3).CampoPosicion(0).Valor = 42;
 
@@ -199,7 +203,9 @@ namespace Modulo_Informes.Tests
                 Llamar(ventana, "CeldaBotonEliminar_Click", tabla.GetControlFromPosition(2, 1), EventArgs.Empty);
                 Assert.Null(tabla.GetControlFromPosition(2, 1));
                 Assert.False(tabla.GetControlFromPosition(0, 2).Enabled);
-                Llamar(ventana, "CeldaBotonSubir_Click", tabla.GetControlFromPosition(0, 3), EventArgs.Empty);
+                // A field moved up after it, then another deleted: each is stored where it stands.
+                Llamar(ventana, "CeldaBotonSubir_Click", tabla.GetControlFromPosition(0, 4), EventArgs.Empty);
+                Llamar(ventana, "CeldaBotonEliminar_Click", tabla.GetControlFromPosition(2, 2), EventArgs.Empty);
                 Control<GestorClase>(ventana, "_GCInforme").CampoPosicion(0).Valor = "Parámetros " + Guid.NewGuid();
                 Assert.True(ventana.Guardar());
                 id = ((Entidad_Informe)ventana.Entidad).Informe.ID;
@@ -209,11 +215,12 @@ namespace Modulo_Informes.Tests
                 Assert.Equal(new[]
                 {
                     "Fecha CondicionAutomatica True MesAnterior/TipoRangoEspecial",
+                    "Cliente Contiene False Mar/String",
                     "Numero Igual True 42/Int32",
-                    "Cliente Contiene False Mar/String"
-                }, ((Entidad_Informe)ventana.Entidad).Configuracion.CamposBusqueda.Select(x => x.Campo + " " + x.Operador + " " + x.Configurable + " " + string.Join(",", x.Valores.Select(v => v + "/" + v.GetType().Name))));
+                    "Vencimiento Vacio True "
+                }, ((Entidad_Informe)ventana.Entidad).Configuracion.CamposBusqueda.Select(x => x.Campo + " " + x.Operador + " " + x.Configurable + " " + (x.Valores == null ? "" : string.Join(",", x.Valores.Select(v => v + "/" + v.GetType().Name)))));
                 TableLayoutPanel tabla = Control<TableLayoutPanel>(ventana, "_TLParametros");
-                Assert.Equal(42, ((GestorClase)tabla.GetControlFromPosition(6, 1)).CampoPosicion(0).Valor);
+                Assert.Equal(42, ((GestorClase)tabla.GetControlFromPosition(6, 2)).CampoPosicion(0).Valor);
                 Assert.Equal(PGConfigInforme.TipoRangoEspecial.MesAnterior, ((ParCombo)((ComboBox)tabla.GetControlFromPosition(5, 0)).SelectedItem).Valor);
             }
         }
