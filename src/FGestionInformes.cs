@@ -339,13 +339,13 @@ namespace Modulo_Informes
             // Posicion follows the grid's current row order, which the user can change with the
             // move buttons. Every field was hidden first, so fields missing from the grid, such as
             // restricted ones, stay hidden.
-            int num2 = 0;
+            int posicion = 0;
             foreach (DataGridViewRow row in (IEnumerable)_DGCamposResultado.Rows)
             {
                 PGCampoResultadoInforme campoResultadoInforme = Informe.Configuracion.CamposResultado
                   .FirstOrDefault(x => x.Campo == row.Cells[3].Value.ToString());
                 campoResultadoInforme.Mostrar = (bool)row.Cells[0].Value;
-                campoResultadoInforme.Posicion = num2;
+                campoResultadoInforme.Posicion = posicion;
                 // A width that is empty, not a whole number, or negative is stored as 0. For
                 // example, "12" becomes 12, while "-3" and "abc" both become 0. Elsewhere a 0
                 // width shows as an empty cell.
@@ -361,7 +361,7 @@ namespace Modulo_Informes
                 }
                 else
                     campoResultadoInforme.Longitud = 0;
-                ++num2;
+                ++posicion;
             }
 
             // This throws if no sort field is selected. ValidarControles rejects that case first.
@@ -382,18 +382,18 @@ namespace Modulo_Informes
             }
 
             // Deleting a parameter row removes its controls but leaves an empty table row. Only
-            // rows that still have a check box are counted, and campo1 is the compacted index. For
-            // example, table rows 0, 2 and 3 map to list positions 0, 1 and 2. The loop stops once
-            // every CamposBusqueda entry has been read.
-            int campo1 = 0;
+            // rows that still have a check box are counted, and indiceLista is the compacted index.
+            // For example, table rows 0, 2 and 3 map to list positions 0, 1 and 2. The loop stops
+            // once every CamposBusqueda entry has been read.
+            int indiceLista = 0;
             for (int fila = 0; fila < _TLParametros.RowCount; ++fila)
             {
                 if (_TLParametros.GetControlFromPosition(_Col_Configurable, fila) != null)
                 {
-                    if (campo1 >= Informe.Configuracion.CamposBusqueda.Count)
+                    if (indiceLista >= Informe.Configuracion.CamposBusqueda.Count)
                         break;
-                    LeerCampoParametros(fila, campo1);
-                    ++campo1;
+                    LeerCampoParametros(fila, indiceLista);
+                    ++indiceLista;
                 }
             }
 
@@ -402,19 +402,19 @@ namespace Modulo_Informes
             // being added twice, and stop a permission that does not exist from being removed.
             foreach (DataGridViewRow row in (IEnumerable)_DGPermisos.Rows)
             {
-                int tag = (int)row.Tag;
+                int idPerfil = (int)row.Tag;
                 bool isChecked = (bool)row.Cells[0].Value;
-                if (tag != -1)
+                if (idPerfil != -1)
                 {
                     if (isChecked)
                     {
-                        if (Informe.Informe.PGT_Permiso_Perfil_Informes.Count(x => x.IDPerfil == tag) ==
+                        if (Informe.Informe.PGT_Permiso_Perfil_Informes.Count(x => x.IDPerfil == idPerfil) ==
                             0)
                             Informe.AnadirPermiso((int)row.Tag);
                     }
-                    else if (Informe.Informe.PGT_Permiso_Perfil_Informes.Count(x => x.IDPerfil == tag) !=
+                    else if (Informe.Informe.PGT_Permiso_Perfil_Informes.Count(x => x.IDPerfil == idPerfil) !=
                              0)
-                        Informe.EliminarPermiso(tag);
+                        Informe.EliminarPermiso(idPerfil);
                 }
             }
         }
@@ -442,59 +442,59 @@ namespace Modulo_Informes
         /// </summary>
         public bool ValidarControles()
         {
-            bool flag = true;
+            bool valido = true;
             if (!_GCInforme.ValidarCampos())
-                flag = false;
+                valido = false;
             if (_BVistas.Tag == null)
             {
-                flag = false;
+                valido = false;
                 MostrarErrorEnControl(_BVistas,
                   Modulo_Informes.Properties.Resources.ApartadoGestionInformes_NoVista);
             }
 
             if (Informe.EsNuevo && _BInformes.Tag == null)
             {
-                flag = false;
+                valido = false;
                 MostrarErrorEnControl(_BInformes,
                   Modulo_Informes.Properties.Resources.ApartadoGestionInformes_NoInforme);
             }
 
             if (_CBOrden.SelectedIndex == -1)
             {
-                flag = false;
+                valido = false;
                 MostrarErrorEnControl(_CBOrden,
                   Modulo_Informes.Properties.Resources.ApartadoGestionInformes_NoOrden);
             }
 
-            int num1 = 0;
+            int perfilesMarcados = 0;
             foreach (DataGridViewRow row in (IEnumerable)_DGPermisos.Rows)
             {
                 if ((bool)row.Cells[0].Value)
-                    ++num1;
+                    ++perfilesMarcados;
             }
 
-            if (num1 == 0)
+            if (perfilesMarcados == 0)
             {
-                flag = false;
+                valido = false;
                 MostrarErrorEnControl(_DGPermisos,
                   Modulo_Informes.Properties.Resources.ApartadoGestionInformes_NoPermisos);
             }
 
-            int num2 = 0;
+            int columnasMostradas = 0;
             foreach (DataGridViewRow row in (IEnumerable)_DGCamposResultado.Rows)
             {
                 if ((bool)row.Cells[0].Value)
-                    ++num2;
+                    ++columnasMostradas;
             }
 
-            if (num2 == 0)
+            if (columnasMostradas == 0)
             {
-                flag = false;
+                valido = false;
                 MostrarErrorEnControl(_DGCamposResultado,
                   Modulo_Informes.Properties.Resources.ApartadoGestionInformes_NoResultados);
             }
 
-            return flag;
+            return valido;
         }
 
         #endregion
@@ -518,14 +518,14 @@ namespace Modulo_Informes
             _MInformes.Items.Clear();
             _MVistas.Items.Clear();
             var kryptonContextMenuItems = new KryptonContextMenuItems();
-            var ejemplo = new List<ParCombo>()
+            var acciones = new List<ParCombo>()
             {
                 new ParCombo(
               Modulo_Informes.Properties.Resources.FGestionInformes_MarcarTodos, 1),
                 new ParCombo(
               Modulo_Informes.Properties.Resources.FGestionInformes_DesmarcarTodos, 2)
             };
-            _CBCheck.DataSource = ejemplo;
+            _CBCheck.DataSource = acciones;
             _CBCheck.DisplayMember = "Texto";
             _CBCheck.ValueMember = "Valor";
             // -1 matches neither entry, so no action shows as selected at start.
@@ -578,15 +578,15 @@ namespace Modulo_Informes
         private void _CBCheck_SelectionChangeCommitted(object sender, EventArgs e)
         {
             int selectedValue = (int)_CBCheck.SelectedValue;
-            bool flag = false;
+            bool marcar = false;
             if (selectedValue == 1)
-                flag = true;
+                marcar = true;
             else if (selectedValue == 2)
-                flag = false;
+                marcar = false;
             else
                 return;
             foreach (DataGridViewRow row in (IEnumerable)_DGCamposResultado.Rows)
-                row.Cells["_ColumnaMostrar"].Value = flag;
+                row.Cells["_ColumnaMostrar"].Value = marcar;
             _DGCamposResultado.Refresh();
         }
 
@@ -680,7 +680,7 @@ namespace Modulo_Informes
         /// </summary>
         private void EscribirConfiguracionEnCampos()
         {
-            bool flag1 = false;
+            bool vistaModificada = false;
             if (_VistaActual == null)
             {
                 _DGCamposResultado.Rows.Clear();
@@ -691,21 +691,21 @@ namespace Modulo_Informes
             }
             else
             {
-                List<PGVistaInforme> pgVistaInformeList = (
+                List<PGVistaInforme> vistasInforme = (
                   from x in ContenedorCliente.ModulosLicenciados
                   where x.ID == _VistaActual.IDModulo
                   select x.VistasInforme)
                   .FirstOrDefault();
-                if (pgVistaInformeList == null)
+                if (vistasInforme == null)
                     throw new PGExcepcion_ElementoNoEncontrado(Modulo_Informes.Properties.Resources.FGestionInformes_ElInformeCorrespondeAUnModuloQueNoExisteONoSeTienePermiso);
-                PGConfigBuscador configBuscador1 = (
-                  from x in pgVistaInformeList
+                PGConfigBuscador configBuscador = (
+                  from x in vistasInforme
                   where x.ID == _VistaActual.ID
                   select x.ConfigBuscador)
                   .FirstOrDefault();
-                if (configBuscador1 == null)
+                if (configBuscador == null)
                     throw new PGExcepcion_ElementoNoEncontrado(Modulo_Informes.Properties.Resources.FGestionInformes_ElInformeCorrespondeAUnaVistaQueNoExiste);
-                List<object> objectList = new List<object>();
+                List<object> eliminados = new List<object>();
                 _DGCamposResultado.Rows.Clear();
                 // Rows are added in stored Posicion order, so the grid opens in the order last
                 // saved.
@@ -713,11 +713,11 @@ namespace Modulo_Informes
                   .OrderBy(x => x.Posicion).ToList())
                 {
                     PGCampoResultadoInforme campoResultadoInforme = campoResultado;
-                    PGCampoResultado campoBuscador = configBuscador1.CamposResultado.FirstOrDefault(x => x.Campo == campoResultadoInforme.Campo);
+                    PGCampoResultado campoBuscador = configBuscador.CamposResultado.FirstOrDefault(x => x.Campo == campoResultadoInforme.Campo);
                     if (campoBuscador == null)
                     {
-                        objectList.Add(campoResultado);
-                        flag1 = true;
+                        eliminados.Add(campoResultado);
+                        vistaModificada = true;
                     }
                     else if (!campoResultado.Restringido)
                         _DGCamposResultado.Rows.Add(campoResultado.Mostrar, campoBuscador.Titulo,
@@ -727,9 +727,9 @@ namespace Modulo_Informes
 
                 // Removal happens after the loop because the loop enumerates a separate ordered
                 // copy while it collects the items to remove.
-                foreach (PGCampoResultadoInforme campo in objectList)
+                foreach (PGCampoResultadoInforme campo in eliminados)
                     Informe.Configuracion.CamposResultado.Remove(campo);
-                foreach (PGCampoResultado campoResultado in configBuscador1.CamposResultado.Where(
+                foreach (PGCampoResultado campoResultado in configBuscador.CamposResultado.Where(
                   x => x.Mostrar))
                 {
                     PGCampoResultado campoBuscador = campoResultado;
@@ -745,7 +745,7 @@ namespace Modulo_Informes
                         Informe.Configuracion.CamposResultado.Add(campoResultadoInforme);
                         _DGCamposResultado.Rows.Add(campoResultadoInforme.Mostrar,
                           campoBuscador.Titulo, "", campoResultadoInforme.Campo);
-                        flag1 = true;
+                        vistaModificada = true;
                     }
                 }
 
@@ -754,28 +754,28 @@ namespace Modulo_Informes
                 _TLParametros.RowStyles.Clear();
                 _TLParametros.RowCount = 0;
                 int index = 0;
-                objectList.Clear();
+                eliminados.Clear();
                 foreach (PGCampoBusquedaInforme campoBusqueda in Informe.Configuracion.CamposBusqueda)
                 {
                     PGCampoBusquedaInforme campoInforme = campoBusqueda;
-                    PGCampoBusqueda campo = configBuscador1.CamposBusqueda
+                    PGCampoBusqueda campo = configBuscador.CamposBusqueda
                       .FirstOrDefault(x => x.Campo == campoInforme.Campo);
                     if (campo == null)
                     {
-                        objectList.Add(campoInforme);
-                        flag1 = true;
+                        eliminados.Add(campoInforme);
+                        vistaModificada = true;
                     }
                     else
                         campoInforme.Obligatorio = campo.Obligatorio;
                 }
 
-                foreach (PGCampoBusquedaInforme campo in objectList)
+                foreach (PGCampoBusquedaInforme campo in eliminados)
                     Informe.Configuracion.CamposBusqueda.Remove(campo);
                 foreach (PGCampoBusquedaInforme campoBusqueda in Informe.Configuracion
                   .CamposBusqueda)
                 {
                     PGCampoBusquedaInforme campoInforme = campoBusqueda;
-                    PGCampoBusqueda campo = configBuscador1.CamposBusqueda
+                    PGCampoBusqueda campo = configBuscador.CamposBusqueda
                       .FirstOrDefault(x => x.Campo == campoInforme.Campo);
                     // index and RowCount advance together. After this loop, table rows 0 to n-1
                     // match CamposBusqueda positions 0 to n-1.
@@ -789,10 +789,10 @@ namespace Modulo_Informes
 
                 ActualizarFlechasSubirBajarParametros();
                 _CBNuevoCampo.Items.Clear();
-                foreach (PGCampoBusqueda campo in configBuscador1.CamposBusqueda.OrderBy(
+                foreach (PGCampoBusqueda campo in configBuscador.CamposBusqueda.OrderBy(
                   x => x.Titulo))
                     _CBNuevoCampo.Items.Add(new PGNucleo.ParCombo(campo.Titulo, campo));
-                if (flag1)
+                if (vistaModificada)
                     TextoEspecial = Modulo_Informes.Properties.Resources
                       .ApartadoGestionInformes_VistaModificada;
                 else
@@ -813,37 +813,37 @@ namespace Modulo_Informes
           int filaTabla)
         {
             _TLParametros.RowStyles.Add(new RowStyle(SizeType.AutoSize));
-            var kryptonButton1 = new KryptonButton();
-            kryptonButton1.ButtonStyle = ButtonStyle.LowProfile;
-            kryptonButton1.Values.Image = PGUtilidades.GenerarBitmapDeImagen((Image)Modulo_Informes.Properties.Resources.arriba, new Size(16, 16));
-            kryptonButton1.Click += CeldaBotonSubir_Click;
-            kryptonButton1.Text = "";
-            kryptonButton1.Margin = new Padding(0, 0, 0, 0);
-            ToolTipVentana.SetTitulo(kryptonButton1,
+            var botonSubir = new KryptonButton();
+            botonSubir.ButtonStyle = ButtonStyle.LowProfile;
+            botonSubir.Values.Image = PGUtilidades.GenerarBitmapDeImagen((Image)Modulo_Informes.Properties.Resources.arriba, new Size(16, 16));
+            botonSubir.Click += CeldaBotonSubir_Click;
+            botonSubir.Text = "";
+            botonSubir.Margin = new Padding(0, 0, 0, 0);
+            ToolTipVentana.SetTitulo(botonSubir,
               Modulo_Informes.Properties.Resources
                 .FGestionInformes_MoverElCampoHaciaArriba);
             // _Col_Subir is never assigned, so it keeps its default of 0 and the up button sits in
             // column 0.
-            _TLParametros.Controls.Add(kryptonButton1, _Col_Subir, filaTabla);
-            var kryptonButton2 = new KryptonButton();
-            kryptonButton2.ButtonStyle = ButtonStyle.LowProfile;
-            kryptonButton2.Values.Image = PGUtilidades.GenerarBitmapDeImagen((Image)Modulo_Informes.Properties.Resources.abajo, new Size(16, 16));
-            kryptonButton2.Click += CeldaBotonBajar_Click;
-            kryptonButton2.Text = "";
-            kryptonButton2.Margin = new Padding(0, 0, 0, 0);
-            ToolTipVentana.SetTitulo(kryptonButton2,
+            _TLParametros.Controls.Add(botonSubir, _Col_Subir, filaTabla);
+            var botonBajar = new KryptonButton();
+            botonBajar.ButtonStyle = ButtonStyle.LowProfile;
+            botonBajar.Values.Image = PGUtilidades.GenerarBitmapDeImagen((Image)Modulo_Informes.Properties.Resources.abajo, new Size(16, 16));
+            botonBajar.Click += CeldaBotonBajar_Click;
+            botonBajar.Text = "";
+            botonBajar.Margin = new Padding(0, 0, 0, 0);
+            ToolTipVentana.SetTitulo(botonBajar,
               Modulo_Informes.Properties.Resources.FGestionInformes_MoverElCampoHaciaAbajo);
-            _TLParametros.Controls.Add(kryptonButton2, _Col_Bajar, filaTabla);
-            var kryptonButton3 = new KryptonButton();
-            kryptonButton3.ButtonStyle = ButtonStyle.LowProfile;
-            kryptonButton3.Values.Image = PGUtilidades.GenerarBitmapDeImagen((Image)Modulo_Informes.Properties.Resources.Eliminar,new Size(16, 16));
-            kryptonButton3.Click += CeldaBotonEliminar_Click;
-            kryptonButton3.Text = "";
-            kryptonButton3.Margin = new Padding(0, 0, 0, 0);
-            ToolTipVentana.SetTitulo(kryptonButton3,
+            _TLParametros.Controls.Add(botonBajar, _Col_Bajar, filaTabla);
+            var botonEliminar = new KryptonButton();
+            botonEliminar.ButtonStyle = ButtonStyle.LowProfile;
+            botonEliminar.Values.Image = PGUtilidades.GenerarBitmapDeImagen((Image)Modulo_Informes.Properties.Resources.Eliminar,new Size(16, 16));
+            botonEliminar.Click += CeldaBotonEliminar_Click;
+            botonEliminar.Text = "";
+            botonEliminar.Margin = new Padding(0, 0, 0, 0);
+            ToolTipVentana.SetTitulo(botonEliminar,
               Modulo_Informes.Properties.Resources
                 .ApartadoGestionInformes_EliminarCampo);
-            _TLParametros.Controls.Add(kryptonButton3, _Col_Eliminar, filaTabla);
+            _TLParametros.Controls.Add(botonEliminar, _Col_Eliminar, filaTabla);
             var kryptonCheckBox = new KryptonCheckBox();
             kryptonCheckBox.Tag = campo;
             kryptonCheckBox.Checked = campo.Configurable;
@@ -950,14 +950,14 @@ namespace Modulo_Informes
             {
                 var control = sender as KryptonButton;
                 int row = _TLParametros.GetCellPosition(control).Row;
-                var controlFromPosition =
+                var checkConfigurable =
                   _TLParametros.GetControlFromPosition(_Col_Configurable, row) as
                     KryptonCheckBox;
-                var tag = controlFromPosition.Tag as
+                var campo = checkConfigurable.Tag as
                   PGCampoBusquedaInforme;
-                if (!tag.Obligatorio)
+                if (!campo.Obligatorio)
                 {
-                    Informe.Configuracion.CamposBusqueda.Remove(tag);
+                    Informe.Configuracion.CamposBusqueda.Remove(campo);
                     for (int columna = 0; columna < _NumColumnasParametros; ++columna)
                         _TLParametros.Controls.Remove(_TLParametros.GetControlFromPosition(columna,
                           row));
@@ -978,66 +978,66 @@ namespace Modulo_Informes
         /// </summary>
         private void MoverCamposBusqueda(int indiceAbajo)
         {
-            Control controlFromPosition1 =
+            Control botonSubirAbajo =
               _TLParametros.GetControlFromPosition(_Col_Subir, indiceAbajo);
-            Control controlFromPosition2 =
+            Control botonBajarAbajo =
               _TLParametros.GetControlFromPosition(_Col_Bajar, indiceAbajo);
-            Control controlFromPosition3 =
+            Control botonEliminarAbajo =
               _TLParametros.GetControlFromPosition(_Col_Eliminar, indiceAbajo);
-            Control controlFromPosition4 =
+            Control checkAbajo =
               _TLParametros.GetControlFromPosition(_Col_Configurable, indiceAbajo);
-            Control controlFromPosition5 =
+            Control etiquetaAbajo =
               _TLParametros.GetControlFromPosition(_Col_Campo, indiceAbajo);
-            Control controlFromPosition6 =
+            Control comboAbajo =
               _TLParametros.GetControlFromPosition(_Col_Operador, indiceAbajo);
-            Control controlFromPosition7 =
+            Control valorAbajo =
               _TLParametros.GetControlFromPosition(_Col_Valor, indiceAbajo);
-            Control controlFromPosition8 =
+            Control botonSubirArriba =
               _TLParametros.GetControlFromPosition(_Col_Subir, indiceAbajo - 1);
-            Control controlFromPosition9 =
+            Control botonBajarArriba =
               _TLParametros.GetControlFromPosition(_Col_Bajar, indiceAbajo - 1);
-            Control controlFromPosition10 =
+            Control botonEliminarArriba =
               _TLParametros.GetControlFromPosition(_Col_Eliminar, indiceAbajo - 1);
-            Control controlFromPosition11 =
+            Control checkArriba =
               _TLParametros.GetControlFromPosition(_Col_Configurable, indiceAbajo - 1);
-            Control controlFromPosition12 =
+            Control etiquetaArriba =
               _TLParametros.GetControlFromPosition(_Col_Campo, indiceAbajo - 1);
-            Control controlFromPosition13 =
+            Control comboArriba =
               _TLParametros.GetControlFromPosition(_Col_Operador, indiceAbajo - 1);
-            Control controlFromPosition14 =
+            Control valorArriba =
               _TLParametros.GetControlFromPosition(_Col_Valor, indiceAbajo - 1);
-            var tag1 =
-              (controlFromPosition4 as KryptonCheckBox).Tag as
+            var campoAbajo =
+              (checkAbajo as KryptonCheckBox).Tag as
                 PGCampoBusquedaInforme;
-            var tag2 =
-              (controlFromPosition11 as KryptonCheckBox).Tag as
+            var campoArriba =
+              (checkArriba as KryptonCheckBox).Tag as
                 PGCampoBusquedaInforme;
-            var tag3 = (controlFromPosition7 as GestorClase).Tag as PGCampoBusqueda;
-            var tag4 = (controlFromPosition14 as GestorClase).Tag as PGCampoBusqueda;
+            var campoBuscadorAbajo = (valorAbajo as GestorClase).Tag as PGCampoBusqueda;
+            var campoBuscadorArriba = (valorArriba as GestorClase).Tag as PGCampoBusqueda;
             // The typed operator and value must be saved before the controls are removed. The
             // rebuild works only from the data objects, so anything not read here would be lost.
             // Each field keeps its list position; saving puts the list in screen order.
-            LeerCampoParametros(indiceAbajo, Informe.Configuracion.CamposBusqueda.IndexOf(tag1));
-            LeerCampoParametros(indiceAbajo - 1, Informe.Configuracion.CamposBusqueda.IndexOf(tag2));
-            _TLParametros.Controls.Remove(controlFromPosition1);
-            _TLParametros.Controls.Remove(controlFromPosition2);
-            _TLParametros.Controls.Remove(controlFromPosition3);
-            _TLParametros.Controls.Remove(controlFromPosition4);
-            _TLParametros.Controls.Remove(controlFromPosition5);
-            _TLParametros.Controls.Remove(controlFromPosition6);
-            _TLParametros.Controls.Remove(controlFromPosition7);
-            _TLParametros.Controls.Remove(controlFromPosition8);
-            _TLParametros.Controls.Remove(controlFromPosition9);
-            _TLParametros.Controls.Remove(controlFromPosition10);
-            _TLParametros.Controls.Remove(controlFromPosition11);
-            _TLParametros.Controls.Remove(controlFromPosition12);
-            _TLParametros.Controls.Remove(controlFromPosition13);
-            _TLParametros.Controls.Remove(controlFromPosition14);
+            LeerCampoParametros(indiceAbajo, Informe.Configuracion.CamposBusqueda.IndexOf(campoAbajo));
+            LeerCampoParametros(indiceAbajo - 1, Informe.Configuracion.CamposBusqueda.IndexOf(campoArriba));
+            _TLParametros.Controls.Remove(botonSubirAbajo);
+            _TLParametros.Controls.Remove(botonBajarAbajo);
+            _TLParametros.Controls.Remove(botonEliminarAbajo);
+            _TLParametros.Controls.Remove(checkAbajo);
+            _TLParametros.Controls.Remove(etiquetaAbajo);
+            _TLParametros.Controls.Remove(comboAbajo);
+            _TLParametros.Controls.Remove(valorAbajo);
+            _TLParametros.Controls.Remove(botonSubirArriba);
+            _TLParametros.Controls.Remove(botonBajarArriba);
+            _TLParametros.Controls.Remove(botonEliminarArriba);
+            _TLParametros.Controls.Remove(checkArriba);
+            _TLParametros.Controls.Remove(etiquetaArriba);
+            _TLParametros.Controls.Remove(comboArriba);
+            _TLParametros.Controls.Remove(valorArriba);
             // The lower row's data is rebuilt one row up and the upper row's data one row down.
             // For example, with indiceAbajo = 3, the field from row 3 moves to row 2 and the field
             // from row 2 moves to row 3.
-            AnadirCampoBusqueda(tag3, tag1, indiceAbajo - 1);
-            AnadirCampoBusqueda(tag4, tag2, indiceAbajo);
+            AnadirCampoBusqueda(campoBuscadorAbajo, campoAbajo, indiceAbajo - 1);
+            AnadirCampoBusqueda(campoBuscadorArriba, campoArriba, indiceAbajo);
             ActualizarFlechasSubirBajarParametros();
         }
 
@@ -1051,11 +1051,11 @@ namespace Modulo_Informes
             {
                 var control = sender as KryptonCheckBox;
                 int row = _TLParametros.GetCellPosition(control).Row;
-                var controlFromPosition =
+                var checkConfigurable =
                   _TLParametros.GetControlFromPosition(_Col_Configurable, row) as
                     KryptonCheckBox;
-                if ((controlFromPosition.Tag as
-                  PGCampoBusquedaInforme).Obligatorio && !controlFromPosition.Checked)
+                if ((checkConfigurable.Tag as
+                  PGCampoBusquedaInforme).Obligatorio && !checkConfigurable.Checked)
                 {
                     PGMessageBox.Avisar(Modulo_Informes.Properties.Resources
                       .FGestionInformes_ElCampoSeleccionadoEsObligatorioYDebeAparecerE_Etc);
@@ -1149,9 +1149,9 @@ namespace Modulo_Informes
                 return;
             if ((sender as KryptonContextMenuItem).Tag is PGT_Informe)
             {
-                var tag = (sender as KryptonContextMenuItem).Tag as PGT_Informe;
-                SeleccionarInforme(tag.ID);
-                Informe.CargarConfiguracion(tag.ID);
+                var informeOrigen = (sender as KryptonContextMenuItem).Tag as PGT_Informe;
+                SeleccionarInforme(informeOrigen.ID);
+                Informe.CargarConfiguracion(informeOrigen.ID);
                 foreach (PGCampoResultadoInforme campoResultadoInforme in Informe
                   .Configuracion.CamposResultado)
                 {
@@ -1160,7 +1160,7 @@ namespace Modulo_Informes
                 }
 
                 _DGPermisos.Rows.Clear();
-                List<int> intList = Informe.DarPermisosInforme(tag.ID);
+                List<int> permisos = Informe.DarPermisosInforme(informeOrigen.ID);
                 foreach (PGT_Perfil grupo in Informe.Grupos)
                 {
                     var dataGridViewRow = new DataGridViewRow();
@@ -1172,7 +1172,7 @@ namespace Modulo_Informes
                         kryptonDataGridViewCheckBoxCell.ReadOnly = true;
                     }
                     else
-                        kryptonDataGridViewCheckBoxCell.Value = intList.Contains(grupo.ID);
+                        kryptonDataGridViewCheckBoxCell.Value = permisos.Contains(grupo.ID);
                     var dataGridViewCell = new KryptonDataGridViewTextBoxCell();
                     dataGridViewRow.Cells.Add(dataGridViewCell);
                     dataGridViewCell.ReadOnly = true;
@@ -1198,30 +1198,30 @@ namespace Modulo_Informes
         /// <summary>
         /// Resets the configuration from the view's search configuration, with every result field
         /// shown and the view's sort and audio fields. Only the fixed -1 profile stays checked. If
-        /// the module is not licensed, pgVistaInformeList is null and the query above throws before
+        /// the module is not licensed, vistasInforme is null and the query above throws before
         /// the null check.
         /// </summary>
         private void ConfigurarDeVista(PGT_Vista vista)
         {
             SeleccionarVistaEnInforme(vista.ID);
-            List<PGVistaInforme> pgVistaInformeList = (
+            List<PGVistaInforme> vistasInforme = (
               from x in ContenedorCliente.ModulosLicenciados
               where x.ID == vista.IDModulo
               select x.VistasInforme)
               .FirstOrDefault();
-            PGConfigBuscador configBuscador1 = (
-              from x in pgVistaInformeList
+            PGConfigBuscador configBuscador = (
+              from x in vistasInforme
               where x.ID == vista.ID
               select x.ConfigBuscador)
               .FirstOrDefault();
-            if (configBuscador1 == null || pgVistaInformeList == null)
+            if (configBuscador == null || vistasInforme == null)
                 throw new PGExcepcion_ElementoNoEncontrado(Modulo_Informes.Properties.Resources.FGestionInformes_ElInformeCorrespondeAUnaVistaOUnModuloQueNoExiste);
-            Informe.CargarConfiguracion(configBuscador1);
+            Informe.CargarConfiguracion(configBuscador);
             foreach (PGCampoResultadoInforme campoResultadoInforme in
               Informe.Configuracion.CamposResultado)
                 campoResultadoInforme.Mostrar = true;
-            Informe.Configuracion.CampoOrden = configBuscador1.CampoOrden;
-            Informe.Configuracion.CampoAudio = configBuscador1.CampoAudio;
+            Informe.Configuracion.CampoOrden = configBuscador.CampoOrden;
+            Informe.Configuracion.CampoAudio = configBuscador.CampoAudio;
             _DGPermisos.Rows.Clear();
             foreach (PGT_Perfil grupo in Informe.Grupos)
             {
@@ -1428,38 +1428,38 @@ namespace Modulo_Informes
 
         /// <summary>
         /// Copies one parameter row back into its PGCampoBusquedaInforme, which the row's check box
-        /// carries in its Tag. It also moves that object within CamposBusqueda to index filaTabla,
+        /// carries in its Tag. It also moves that object within CamposBusqueda to index indiceLista,
         /// so the list order follows the on-screen order. If no operator is selected, the row
         /// becomes Vacio with null values.
         /// </summary>
-        private void LeerCampoParametros(int fila, int filaTabla)
+        private void LeerCampoParametros(int fila, int indiceLista)
         {
-            var controlFromPosition1 =
+            var checkConfigurable =
               _TLParametros.GetControlFromPosition(_Col_Configurable, fila) as KryptonCheckBox;
-            var controlFromPosition2 =
+            var etiquetaCampo =
               _TLParametros.GetControlFromPosition(_Col_Campo, fila) as KryptonLabel;
-            var controlFromPosition3 =
+            var comboOperador =
               _TLParametros.GetControlFromPosition(_Col_Operador, fila) as KryptonComboBox;
-            var controlFromPosition4 =
+            var gestorValor =
               _TLParametros.GetControlFromPosition(_Col_Valor, fila) as GestorClase;
-            var tag1 = controlFromPosition4.Tag as PGCampoBusqueda;
-            var tag2 = controlFromPosition1.Tag as PGCampoBusquedaInforme;
-            tag2.Configurable = controlFromPosition1.Checked;
-            tag2.Titulo = controlFromPosition2.Text;
+            var campoBuscador = gestorValor.Tag as PGCampoBusqueda;
+            var campo = checkConfigurable.Tag as PGCampoBusquedaInforme;
+            campo.Configurable = checkConfigurable.Checked;
+            campo.Titulo = etiquetaCampo.Text;
             // The object is repositioned only when it is in the list and its index differs from
-            // filaTabla. IndexOf returns -1 for a row whose object was already removed.
-            int num = Informe.Configuracion.CamposBusqueda.IndexOf(tag2);
-            if (num != -1 && num != filaTabla)
+            // indiceLista. IndexOf returns -1 for a row whose object was already removed.
+            int indiceActual = Informe.Configuracion.CamposBusqueda.IndexOf(campo);
+            if (indiceActual != -1 && indiceActual != indiceLista)
             {
-                Informe.Configuracion.CamposBusqueda.Remove(tag2);
-                Informe.Configuracion.CamposBusqueda.Insert(filaTabla, tag2);
+                Informe.Configuracion.CamposBusqueda.Remove(campo);
+                Informe.Configuracion.CamposBusqueda.Insert(indiceLista, campo);
             }
 
-            if (tag1 is PGCampoBusqueda_RangoFecha)
+            if (campoBuscador is PGCampoBusqueda_RangoFecha)
             {
-                if (controlFromPosition3.SelectedIndex != -1)
+                if (comboOperador.SelectedIndex != -1)
                 {
-                    var selectedItem = controlFromPosition3.SelectedItem as
+                    var selectedItem = comboOperador.SelectedItem as
                       PGNucleo.ParCombo;
                     // Special range entries carry a TipoRangoEspecial value. These are stored as
                     // CondicionAutomatica, with the range kind as the only value. The last entry
@@ -1467,9 +1467,9 @@ namespace Modulo_Informes
                     // branch and stores the date range typed by the user.
                     if (selectedItem.Valor is PGConfigInforme.TipoRangoEspecial)
                     {
-                        tag2.Valores = null;
-                        tag2.Operador = PGCampoBusqueda.TipoOperadorCampoBusqueda.CondicionAutomatica;
-                        tag2.Valores =
+                        campo.Valores = null;
+                        campo.Operador = PGCampoBusqueda.TipoOperadorCampoBusqueda.CondicionAutomatica;
+                        campo.Valores =
                           new List<object>()
                           {
                             selectedItem.Valor
@@ -1477,70 +1477,70 @@ namespace Modulo_Informes
                     }
                     else
                     {
-                        tag2.Operador =
+                        campo.Operador =
                           (PGCampoBusqueda.TipoOperadorCampoBusqueda)(
-                            controlFromPosition3.SelectedItem as PGNucleo.ParCombo).Valor;
-                        tag2.Valores =
+                            comboOperador.SelectedItem as PGNucleo.ParCombo).Valor;
+                        campo.Valores =
                           new List<object>()
                           {
-                            controlFromPosition4.CampoPosicion(0)
+                            gestorValor.CampoPosicion(0)
                               .Valor
                           };
                     }
                 }
                 else
                 {
-                    tag2.Operador = PGCampoBusqueda.TipoOperadorCampoBusqueda.Vacio;
-                    tag2.Valores = null;
+                    campo.Operador = PGCampoBusqueda.TipoOperadorCampoBusqueda.Vacio;
+                    campo.Valores = null;
                 }
             }
-            else if (tag1 is PGCampoBusqueda_ComboBox)
+            else if (campoBuscador is PGCampoBusqueda_ComboBox)
             {
-                if (controlFromPosition3.SelectedIndex != -1)
+                if (comboOperador.SelectedIndex != -1)
                 {
                     if ((PGCampoBusqueda.TipoOperadorCampoBusqueda)(
-                      controlFromPosition3.SelectedItem as PGNucleo.ParCombo).Valor ==
+                      comboOperador.SelectedItem as PGNucleo.ParCombo).Valor ==
                         PGCampoBusqueda.TipoOperadorCampoBusqueda.IgualAlgunaOpcion)
                     {
-                        tag2.Operador =
+                        campo.Operador =
                           (PGCampoBusqueda.TipoOperadorCampoBusqueda)(
-                            controlFromPosition3.SelectedItem as PGNucleo.ParCombo).Valor;
+                            comboOperador.SelectedItem as PGNucleo.ParCombo).Valor;
                         // For combo fields the value control yields the whole list of checked
                         // options, not a single value. Both operator branches store it the same
                         // way.
-                        tag2.Valores = (List<object>)
-                          controlFromPosition4.CampoPosicion(0).Valor;
+                        campo.Valores = (List<object>)
+                          gestorValor.CampoPosicion(0).Valor;
                     }
                     else
                     {
-                        tag2.Operador =
+                        campo.Operador =
                           (PGCampoBusqueda.TipoOperadorCampoBusqueda)(
-                            controlFromPosition3.SelectedItem as PGNucleo.ParCombo).Valor;
-                        tag2.Valores =
-                          (List<object>)controlFromPosition4.CampoPosicion(0).Valor;
+                            comboOperador.SelectedItem as PGNucleo.ParCombo).Valor;
+                        campo.Valores =
+                          (List<object>)gestorValor.CampoPosicion(0).Valor;
                     }
                 }
                 else
                 {
-                    tag2.Operador = PGCampoBusqueda.TipoOperadorCampoBusqueda.Vacio;
-                    tag2.Valores = null;
+                    campo.Operador = PGCampoBusqueda.TipoOperadorCampoBusqueda.Vacio;
+                    campo.Valores = null;
                 }
             }
-            else if (controlFromPosition3.SelectedIndex != -1)
+            else if (comboOperador.SelectedIndex != -1)
             {
-                tag2.Operador =
+                campo.Operador =
                   (PGCampoBusqueda.TipoOperadorCampoBusqueda)(
-                    controlFromPosition3.SelectedItem as PGNucleo.ParCombo).Valor;
-                tag2.Valores =
+                    comboOperador.SelectedItem as PGNucleo.ParCombo).Valor;
+                campo.Valores =
                   new List<object>()
                   {
-                    controlFromPosition4.CampoPosicion(0).Valor
+                    gestorValor.CampoPosicion(0).Valor
                   };
             }
             else
             {
-                tag2.Operador = PGCampoBusqueda.TipoOperadorCampoBusqueda.Vacio;
-                tag2.Valores = null;
+                campo.Operador = PGCampoBusqueda.TipoOperadorCampoBusqueda.Vacio;
+                campo.Valores = null;
             }
         }
 
@@ -1554,31 +1554,31 @@ namespace Modulo_Informes
         {
             for (int fila = 0; fila < _TLParametros.RowCount; ++fila)
             {
-                var controlFromPosition1 =
+                var botonSubir =
                   _TLParametros.GetControlFromPosition(_Col_Subir, fila) as KryptonButton;
-                if (controlFromPosition1 != null)
+                if (botonSubir != null)
                 {
-                    controlFromPosition1.Enabled = fila != 0 &&
+                    botonSubir.Enabled = fila != 0 &&
                       _TLParametros.GetControlFromPosition(_Col_Subir, fila - 1) != null;
-                    controlFromPosition1.Values.Image = PGUtilidades.GenerarBitmapDeImagen((Image)PGNucleo.Properties.Resources
+                    botonSubir.Values.Image = PGUtilidades.GenerarBitmapDeImagen((Image)PGNucleo.Properties.Resources
                       .FlechaArriba, new Size(16, 16));
                 }
 
-                var controlFromPosition2 =
+                var botonBajar =
                   _TLParametros.GetControlFromPosition(_Col_Bajar, fila) as KryptonButton;
-                if (controlFromPosition2 != null)
+                if (botonBajar != null)
                 {
-                    controlFromPosition2.Enabled = fila != _TLParametros.RowCount - 1;
-                    controlFromPosition2.Values.Image = PGUtilidades.GenerarBitmapDeImagen((Image)PGNucleo.Properties.Resources
+                    botonBajar.Enabled = fila != _TLParametros.RowCount - 1;
+                    botonBajar.Values.Image = PGUtilidades.GenerarBitmapDeImagen((Image)PGNucleo.Properties.Resources
                       .FlechaAbajo, new Size(16, 16));
                 }
                 else
                 {
                     try
                     {
-                        controlFromPosition2 =
+                        botonBajar =
                             _TLParametros.GetControlFromPosition(_Col_Bajar, fila - 1) as KryptonButton;
-                        controlFromPosition2.Enabled = false;
+                        botonBajar.Enabled = false;
                     }
                     catch
                     {
@@ -1605,17 +1605,17 @@ namespace Modulo_Informes
           object sender,
           DataGridViewCellValidatingEventArgs e)
         {
-            object obj = _DGCamposResultado.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
+            object valor = _DGCamposResultado.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
             if (e.ColumnIndex != 2)
                 return;
-            if (obj == null || string.IsNullOrEmpty(obj.ToString()))
+            if (valor == null || string.IsNullOrEmpty(valor.ToString()))
             {
                 e.Cancel = false;
             }
             else
             {
                 int result;
-                if (!int.TryParse(obj.ToString(), out result))
+                if (!int.TryParse(valor.ToString(), out result))
                 {
                     e.Cancel = true;
                     PGMessageBox.Avisar("La columna Tamaño sólo admite valores enteros positivos");
@@ -1638,16 +1638,16 @@ namespace Modulo_Informes
         {
             if (e.ColumnIndex != 2)
                 return;
-            object obj = _DGCamposResultado.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
-            if (obj == null || string.IsNullOrEmpty(obj.ToString()))
+            object valor = _DGCamposResultado.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
+            if (valor == null || string.IsNullOrEmpty(valor.ToString()))
                 return;
             int result;
-            if (!int.TryParse(obj.ToString(), out result) || result < 0)
+            if (!int.TryParse(valor.ToString(), out result) || result < 0)
                 _DGCamposResultado.Rows[e.RowIndex].Cells[e.ColumnIndex].Value =
-                  val_tam;
+                  _TamañoInicial;
             else
                 _DGCamposResultado.Rows[e.RowIndex].Cells[e.ColumnIndex].Value =
-                  obj;
+                  valor;
         }
 
         private void _DGCamposResultado_CellBeginEdit(
@@ -1658,15 +1658,15 @@ namespace Modulo_Informes
                 return;
             if (_DGCamposResultado.Rows[e.RowIndex].Cells[e.ColumnIndex].Value == null)
             {
-                val_tam = null;
+                _TamañoInicial = null;
             }
             else
             {
                 int result;
                 if (int.TryParse(_DGCamposResultado.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString(), out result))
-                    val_tam = result;
+                    _TamañoInicial = result;
                 else
-                    val_tam = null;
+                    _TamañoInicial = null;
             }
         }
 
@@ -1769,7 +1769,7 @@ namespace Modulo_Informes
         /// Holds the width typed in the size cell when editing starts, as an int, or null when the
         /// cell was empty or not a whole number. CellEndEdit puts it back if the edit is rejected.
         /// </summary>
-        private object val_tam;
+        private object _TamañoInicial;
         private KryptonDataGridViewCheckBoxColumn _ColumnaMostrar;
         private KryptonDataGridViewTextBoxColumn _ColumnaCampo;
         private DataGridViewTextBoxColumn _Tamano;
