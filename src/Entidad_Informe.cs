@@ -173,7 +173,7 @@ namespace Modulo_Informes
 
 		internal List<int> DarPermisosInforme(int IDInforme)
 		{
-			return DC.PGT_Permiso_Perfil_Informes.Where(x => x.IDInforme == IDInforme).Select(x => x.IDPerfil).ToList<int>();
+			return DC.PGT_Permiso_Perfil_Informes.Where(x => x.IDInforme == IDInforme).Select(x => x.IDPerfil).ToList();
 		}
 
 		internal void AnadirPermiso(int IDPerfil)

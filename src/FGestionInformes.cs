@@ -4,7 +4,6 @@ using PGNucleo;
 using PGNucleo.Clases.Areas.PGBuscador;
 using PGNucleo.Clases.Areas.PGConfigInforme;
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
@@ -100,7 +99,7 @@ namespace Modulo_Informes
         {
             var selected = _CBOrden.SelectedValue;
             _CBOrden.Items.Clear();
-            foreach (DataGridViewRow fila in (IEnumerable)_DGCamposResultado.Rows)
+            foreach (DataGridViewRow fila in _DGCamposResultado.Rows)
             {
                 // Cell 0 is Mostrar, 1 the title, 2 the width and 3 the field name. This cast
                 // needs every cell 0 to hold a bool.
@@ -114,14 +113,13 @@ namespace Modulo_Informes
         }
 
         /// <summary>
-        /// Same as the sort combo, for the group combo. excelMismoSheet is read but never used.
+        /// Same as the sort combo, for the group combo.
         /// </summary>
         private void ActualizarComboGrupo()
         {
             object selected = _CBGrupo.SelectedValue;
-            bool excelMismoSheet = _CBExcelMismoSheet.Checked;
             _CBGrupo.Items.Clear();
-            foreach (DataGridViewRow fila in (IEnumerable)_DGCamposResultado.Rows)
+            foreach (DataGridViewRow fila in _DGCamposResultado.Rows)
             {
                 if ((bool)fila.Cells[0].Value)
                     _CBGrupo.Items.Add(new PGNucleo.ParCombo(fila.Cells[1].Value as string, fila.Cells[3].Value));
@@ -318,21 +316,13 @@ namespace Modulo_Informes
         }
 
         /// <summary>
-        /// Writes every control back into the report. This requires _VistaActual to be set and
-        /// _BVistas.Tag to hold a PGT_Vista, which ValidarControles checks. configBuscador1 and
-        /// num1 are computed but unused.
+        /// Writes every control back into the report. This requires _BVistas.Tag to hold a
+        /// PGT_Vista, which ValidarControles checks.
         /// </summary>
         public void LeerDatosDeControles()
         {
-            PGConfigBuscador configBuscador1 = (
-              from x in ContenedorCliente.ModulosLicenciados
-              where x.ID == _VistaActual.IDModulo
-              select x.VistasInforme)
-              .FirstOrDefault().Where(x => x.ID == _VistaActual.ID).Select(x => x.ConfigBuscador)
-              .FirstOrDefault();
             _GCInforme.LeerDatosDeControles();
             Informe.Informe.IDVista = (_BVistas.Tag as PGT_Vista).ID;
-            int num1 = Informe.EsNuevo ? 1 : 0;
             foreach (PGCampoResultadoInforme campoResultadoInforme in Informe.Configuracion
               .CamposResultado)
                 campoResultadoInforme.Mostrar = false;
@@ -340,7 +330,7 @@ namespace Modulo_Informes
             // move buttons. Every field was hidden first, so fields missing from the grid, such as
             // restricted ones, stay hidden.
             int posicion = 0;
-            foreach (DataGridViewRow row in (IEnumerable)_DGCamposResultado.Rows)
+            foreach (DataGridViewRow row in _DGCamposResultado.Rows)
             {
                 PGCampoResultadoInforme campoResultadoInforme = Informe.Configuracion.CamposResultado
                   .FirstOrDefault(x => x.Campo == row.Cells[3].Value.ToString());
@@ -400,7 +390,7 @@ namespace Modulo_Informes
             // Row Tags hold profile IDs. -1 is the fixed row that is always checked and read-only,
             // and it is never written as a permission. The Count checks stop the same profile from
             // being added twice, and stop a permission that does not exist from being removed.
-            foreach (DataGridViewRow row in (IEnumerable)_DGPermisos.Rows)
+            foreach (DataGridViewRow row in _DGPermisos.Rows)
             {
                 int idPerfil = (int)row.Tag;
                 bool isChecked = (bool)row.Cells[0].Value;
@@ -410,7 +400,7 @@ namespace Modulo_Informes
                     {
                         if (Informe.Informe.PGT_Permiso_Perfil_Informes.Count(x => x.IDPerfil == idPerfil) ==
                             0)
-                            Informe.AnadirPermiso((int)row.Tag);
+                            Informe.AnadirPermiso(idPerfil);
                     }
                     else if (Informe.Informe.PGT_Permiso_Perfil_Informes.Count(x => x.IDPerfil == idPerfil) !=
                              0)
@@ -467,7 +457,7 @@ namespace Modulo_Informes
             }
 
             int perfilesMarcados = 0;
-            foreach (DataGridViewRow row in (IEnumerable)_DGPermisos.Rows)
+            foreach (DataGridViewRow row in _DGPermisos.Rows)
             {
                 if ((bool)row.Cells[0].Value)
                     ++perfilesMarcados;
@@ -481,7 +471,7 @@ namespace Modulo_Informes
             }
 
             int columnasMostradas = 0;
-            foreach (DataGridViewRow row in (IEnumerable)_DGCamposResultado.Rows)
+            foreach (DataGridViewRow row in _DGCamposResultado.Rows)
             {
                 if ((bool)row.Cells[0].Value)
                     ++columnasMostradas;
@@ -510,7 +500,7 @@ namespace Modulo_Informes
         {
             _BInformes.Text = Modulo_Informes.Properties.Resources
               .ApartadoVerInformes_NoInformeSeleccionado;
-            _BAnadir.Values.Image = PGUtilidades.GenerarBitmapDeImagen((Image)Modulo_Informes.Properties.Resources.Nuevo, new Size(16, 16));
+            _BAnadir.Values.Image = PGUtilidades.GenerarBitmapDeImagen(Modulo_Informes.Properties.Resources.Nuevo, new Size(16, 16));
             ToolTipVentana.SetTitulo(_BAnadir,
               Modulo_Informes.Properties.Resources.ApartadoGestionInformes_AñadirCampo);
             _LAñadirCampo.Text = Modulo_Informes.Properties.Resources.ApartadoGestionInformes_Campo;
@@ -531,9 +521,8 @@ namespace Modulo_Informes
             // -1 matches neither entry, so no action shows as selected at start.
             _CBCheck.SelectedValue = -1;
             _CBCheck.SelectionChangeCommitted += _CBCheck_SelectionChangeCommitted;
-            foreach (PGModulo modulo in ContenedorCliente.ModulosLicenciados)
+            foreach (PGModulo moduloActual in ContenedorCliente.ModulosLicenciados)
             {
-                PGModulo moduloActual = modulo;
                 var vistas = Informe.Vistas.Where(x => x.IDModulo == moduloActual.ID);
                 if (vistas.Count() > 0)
                 {
@@ -585,7 +574,7 @@ namespace Modulo_Informes
                 marcar = false;
             else
                 return;
-            foreach (DataGridViewRow row in (IEnumerable)_DGCamposResultado.Rows)
+            foreach (DataGridViewRow row in _DGCamposResultado.Rows)
                 row.Cells["_ColumnaMostrar"].Value = marcar;
             _DGCamposResultado.Refresh();
         }
@@ -622,9 +611,8 @@ namespace Modulo_Informes
             };
             kryptonContextMenuItem1.Click += Informe_Click;
             kryptonContextMenuItems.Items.Add(kryptonContextMenuItem1);
-            foreach (PGModulo modulo in ContenedorCliente.ModulosLicenciados)
+            foreach (PGModulo moduloActual in ContenedorCliente.ModulosLicenciados)
             {
-                PGModulo moduloActual = modulo;
                 IEnumerable<PGT_Informe> pgtInformes = (
                   from x in Informe.InformesPermitidos
                   where x.PGT_Vista != null
@@ -655,7 +643,7 @@ namespace Modulo_Informes
         private void SeleccionarInforme(int idInforme)
         {
             PGT_Informe pgtInforme =
-              Informe.InformesPermitidos.FirstOrDefault<PGT_Informe>(x => x.ID == idInforme);
+              Informe.InformesPermitidos.FirstOrDefault(x => x.ID == idInforme);
             _BInformes.Text = pgtInforme.Nombre;
             _BInformes.Tag = pgtInforme;
         }
@@ -712,8 +700,7 @@ namespace Modulo_Informes
                 foreach (PGCampoResultadoInforme campoResultado in Informe.Configuracion.CamposResultado
                   .OrderBy(x => x.Posicion).ToList())
                 {
-                    PGCampoResultadoInforme campoResultadoInforme = campoResultado;
-                    PGCampoResultado campoBuscador = configBuscador.CamposResultado.FirstOrDefault(x => x.Campo == campoResultadoInforme.Campo);
+                    PGCampoResultado campoBuscador = configBuscador.CamposResultado.FirstOrDefault(x => x.Campo == campoResultado.Campo);
                     if (campoBuscador == null)
                     {
                         eliminados.Add(campoResultado);
@@ -729,10 +716,9 @@ namespace Modulo_Informes
                 // copy while it collects the items to remove.
                 foreach (PGCampoResultadoInforme campo in eliminados)
                     Informe.Configuracion.CamposResultado.Remove(campo);
-                foreach (PGCampoResultado campoResultado in configBuscador.CamposResultado.Where(
+                foreach (PGCampoResultado campoBuscador in configBuscador.CamposResultado.Where(
                   x => x.Mostrar))
                 {
-                    PGCampoResultado campoBuscador = campoResultado;
                     var campoResultadoInforme = Informe.Configuracion.CamposResultado
                       .FirstOrDefault(x => x.Campo == campoBuscador.Campo);
                     if (campoResultadoInforme == null)
@@ -755,9 +741,8 @@ namespace Modulo_Informes
                 _TLParametros.RowCount = 0;
                 int index = 0;
                 eliminados.Clear();
-                foreach (PGCampoBusquedaInforme campoBusqueda in Informe.Configuracion.CamposBusqueda)
+                foreach (PGCampoBusquedaInforme campoInforme in Informe.Configuracion.CamposBusqueda)
                 {
-                    PGCampoBusquedaInforme campoInforme = campoBusqueda;
                     PGCampoBusqueda campo = configBuscador.CamposBusqueda
                       .FirstOrDefault(x => x.Campo == campoInforme.Campo);
                     if (campo == null)
@@ -771,10 +756,9 @@ namespace Modulo_Informes
 
                 foreach (PGCampoBusquedaInforme campo in eliminados)
                     Informe.Configuracion.CamposBusqueda.Remove(campo);
-                foreach (PGCampoBusquedaInforme campoBusqueda in Informe.Configuracion
+                foreach (PGCampoBusquedaInforme campoInforme in Informe.Configuracion
                   .CamposBusqueda)
                 {
-                    PGCampoBusquedaInforme campoInforme = campoBusqueda;
                     PGCampoBusqueda campo = configBuscador.CamposBusqueda
                       .FirstOrDefault(x => x.Campo == campoInforme.Campo);
                     // index and RowCount advance together. After this loop, table rows 0 to n-1
@@ -815,7 +799,7 @@ namespace Modulo_Informes
             _TLParametros.RowStyles.Add(new RowStyle(SizeType.AutoSize));
             var botonSubir = new KryptonButton();
             botonSubir.ButtonStyle = ButtonStyle.LowProfile;
-            botonSubir.Values.Image = PGUtilidades.GenerarBitmapDeImagen((Image)Modulo_Informes.Properties.Resources.arriba, new Size(16, 16));
+            botonSubir.Values.Image = PGUtilidades.GenerarBitmapDeImagen(Modulo_Informes.Properties.Resources.arriba, new Size(16, 16));
             botonSubir.Click += CeldaBotonSubir_Click;
             botonSubir.Text = "";
             botonSubir.Margin = new Padding(0, 0, 0, 0);
@@ -827,7 +811,7 @@ namespace Modulo_Informes
             _TLParametros.Controls.Add(botonSubir, _Col_Subir, filaTabla);
             var botonBajar = new KryptonButton();
             botonBajar.ButtonStyle = ButtonStyle.LowProfile;
-            botonBajar.Values.Image = PGUtilidades.GenerarBitmapDeImagen((Image)Modulo_Informes.Properties.Resources.abajo, new Size(16, 16));
+            botonBajar.Values.Image = PGUtilidades.GenerarBitmapDeImagen(Modulo_Informes.Properties.Resources.abajo, new Size(16, 16));
             botonBajar.Click += CeldaBotonBajar_Click;
             botonBajar.Text = "";
             botonBajar.Margin = new Padding(0, 0, 0, 0);
@@ -836,7 +820,7 @@ namespace Modulo_Informes
             _TLParametros.Controls.Add(botonBajar, _Col_Bajar, filaTabla);
             var botonEliminar = new KryptonButton();
             botonEliminar.ButtonStyle = ButtonStyle.LowProfile;
-            botonEliminar.Values.Image = PGUtilidades.GenerarBitmapDeImagen((Image)Modulo_Informes.Properties.Resources.Eliminar,new Size(16, 16));
+            botonEliminar.Values.Image = PGUtilidades.GenerarBitmapDeImagen(Modulo_Informes.Properties.Resources.Eliminar,new Size(16, 16));
             botonEliminar.Click += CeldaBotonEliminar_Click;
             botonEliminar.Text = "";
             botonEliminar.Margin = new Padding(0, 0, 0, 0);
@@ -865,9 +849,7 @@ namespace Modulo_Informes
             // selected by its operator.
             if (campoBuscador is PGCampoBusqueda_RangoFecha)
             {
-                var items = kryptonComboBox.Items;
-                object[] objArray = FiltrosRango;
-                items.AddRange(objArray);
+                kryptonComboBox.Items.AddRange(FiltrosRango);
                 if (campo.Operador == PGCampoBusqueda.TipoOperadorCampoBusqueda.Vacio)
                     kryptonComboBox.SelectedIndex = -1;
                 else if (campo.Valores != null && campo.Valores[0] != null &&
@@ -880,9 +862,8 @@ namespace Modulo_Informes
             }
             else
             {
-                foreach (PGCampoBusqueda.TipoOperadorCampoBusqueda permitido in campoBuscador.OperadoresPermitidos)
+                foreach (PGCampoBusqueda.TipoOperadorCampoBusqueda operador in campoBuscador.OperadoresPermitidos)
                 {
-                    PGCampoBusqueda.TipoOperadorCampoBusqueda operador = permitido;
                     if (operador == PGCampoBusqueda.TipoOperadorCampoBusqueda.CondicionAutomatica)
                         kryptonComboBox.Items.Add(new PGNucleo.ParCombo(campoBuscador.NombreCondicionAutomatico, operador));
                     else
@@ -1100,9 +1081,8 @@ namespace Modulo_Informes
             if (sender is KryptonComboBox)
             {
                 var kryptonComboBox = sender as KryptonComboBox;
-                // 46 is the Delete key. It clears the operator, which LeerCampoParametros then
-                // stores as Vacio.
-                if (e.KeyValue == 46)
+                // Delete clears the operator, which LeerCampoParametros then stores as Vacio.
+                if (e.KeyCode == Keys.Delete)
                 {
                     kryptonComboBox.SelectedIndex = -1;
                     kryptonComboBox.SelectedIndex = -1;
@@ -1560,7 +1540,7 @@ namespace Modulo_Informes
                 {
                     botonSubir.Enabled = fila != 0 &&
                       _TLParametros.GetControlFromPosition(_Col_Subir, fila - 1) != null;
-                    botonSubir.Values.Image = PGUtilidades.GenerarBitmapDeImagen((Image)PGNucleo.Properties.Resources
+                    botonSubir.Values.Image = PGUtilidades.GenerarBitmapDeImagen(PGNucleo.Properties.Resources
                       .FlechaArriba, new Size(16, 16));
                 }
 
@@ -1569,7 +1549,7 @@ namespace Modulo_Informes
                 if (botonBajar != null)
                 {
                     botonBajar.Enabled = fila != _TLParametros.RowCount - 1;
-                    botonBajar.Values.Image = PGUtilidades.GenerarBitmapDeImagen((Image)PGNucleo.Properties.Resources
+                    botonBajar.Values.Image = PGUtilidades.GenerarBitmapDeImagen(PGNucleo.Properties.Resources
                       .FlechaAbajo, new Size(16, 16));
                 }
                 else
@@ -1678,7 +1658,7 @@ namespace Modulo_Informes
             if (!(sender is KryptonComboBox))
                 return;
             var kryptonComboBox = sender as KryptonComboBox;
-            if (e.KeyValue != 46)
+            if (e.KeyCode != Keys.Delete)
                 return;
             kryptonComboBox.SelectedIndex = -1;
             kryptonComboBox.SelectedIndex = -1;
