@@ -19,7 +19,7 @@ namespace PGNucleo
         #region MIEMBROS
 
         private readonly int _IDPerfil;
-        private readonly Type _VentanaEntidad;
+        private readonly Type _ClaseVentanaEntidad;
         private readonly ListBox _LBInformes;
 
         #endregion
@@ -28,13 +28,13 @@ namespace PGNucleo
 
         /// <param name="modulos">The modules the program was started with.</param>
         /// <param name="idPerfil">The session's profile (-1 may use every report).</param>
-        /// <param name="ventanaEntidad">A PGVentanaEntidad subclass with a parameterless ctor.</param>
-        public PGFContenedorCliente(IEnumerable<PGModulo> modulos, int idPerfil, Type ventanaEntidad)
+        /// <param name="claseVentanaEntidad">A PGVentanaEntidad subclass with a parameterless ctor.</param>
+        public PGFContenedorCliente(IEnumerable<PGModulo> modulos, int idPerfil, Type claseVentanaEntidad)
         {
             IContenedorCliente = this;
             ModulosLicenciados = modulos.ToList();
             _IDPerfil = idPerfil;
-            _VentanaEntidad = ventanaEntidad;
+            _ClaseVentanaEntidad = claseVentanaEntidad;
 
             Text = Resources.PGFContenedorCliente_Titulo;
             ClientSize = new Size(420, 500);
@@ -98,7 +98,7 @@ namespace PGNucleo
         /// <summary>Opens the entity window on a new element (id null) or a stored one.</summary>
         private void AbrirVentana(int? id)
         {
-            PGVentanaEntidad ventana = (PGVentanaEntidad)Activator.CreateInstance(_VentanaEntidad);
+            PGVentanaEntidad ventana = (PGVentanaEntidad)Activator.CreateInstance(_ClaseVentanaEntidad);
             ventana.Abrir(id);
             ventana.Show();
         }
@@ -110,7 +110,7 @@ namespace PGNucleo
             PGVentana.InicializarComponentes = false;
             try
             {
-                using (Form ventana = (Form)Activator.CreateInstance(_VentanaEntidad))
+                using (Form ventana = (Form)Activator.CreateInstance(_ClaseVentanaEntidad))
                     claseEntidad = ((PGIFormularioEntidad)ventana).ClaseEntidad;
             }
             finally
