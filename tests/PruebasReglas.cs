@@ -12,7 +12,7 @@ using static Modulo_Informes.Tests.Ayudas;
 
 namespace Modulo_Informes.Tests
 {
-    /// <summary>The rules the jobs rest on.</summary>
+    /// <summary>The rules the report window rests on.</summary>
     public class PruebasReglas
     {
         [Fact]

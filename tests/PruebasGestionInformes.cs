@@ -14,11 +14,11 @@ using static Modulo_Informes.Tests.Ayudas;
 
 namespace Modulo_Informes.Tests
 {
-    /// <summary>One test per job of the report window (JOBS.md), through the window as the client opens it.</summary>
-    public class PruebasTrabajos
+    /// <summary>What the report window does, opened as the client opens it.</summary>
+    public class PruebasGestionInformes
     {
         [Fact]
-        public void Trabajo1_NuevoInformeDesdeVista()
+        public void NuevoInformeDesdeVista()
         {
             using (FGestionInformes ventana = Abrir(null))
             {
@@ -51,7 +51,7 @@ namespace Modulo_Informes.Tests
         }
 
         [Fact]
-        public void Trabajo2_NuevoInformeCopiadoDeOtro()
+        public void NuevoInformeCopiadoDeOtro()
         {
             using (FGestionInformes ventana = Abrir(null))
             {
@@ -74,7 +74,7 @@ namespace Modulo_Informes.Tests
         }
 
         [Fact]
-        public void Trabajo3_AbrirYEditarInformeGuardado()
+        public void AbrirYEditarInformeGuardado()
         {
             int id = CrearInforme();
             using (FGestionInformes ventana = Abrir(id))
@@ -102,7 +102,7 @@ namespace Modulo_Informes.Tests
         }
 
         [Fact]
-        public void Trabajo4_ColumnasDelResultado()
+        public void ColumnasDelResultado()
         {
             using (FGestionInformes ventana = Abrir(null))
             {
@@ -159,7 +159,7 @@ namespace Modulo_Informes.Tests
         }
 
         [Fact]
-        public void Trabajo5_ParametrosDeBusqueda()
+        public void ParametrosDeBusqueda()
         {
             int id;
             using (FGestionInformes ventana = Abrir(null))
@@ -226,7 +226,7 @@ namespace Modulo_Informes.Tests
         }
 
         [Fact]
-        public void Trabajo6_ValidacionAlGuardar()
+        public void ValidacionAlGuardar()
         {
             int informes = Datos().PGT_Informes.Count();
             using (FGestionInformes ventana = Abrir(null))
@@ -252,7 +252,7 @@ namespace Modulo_Informes.Tests
         }
 
         [Fact]
-        public void Trabajo7_EliminarInformeConSusPermisos()
+        public void EliminarInformeConSusPermisos()
         {
             int id = CrearInforme();
             using (FGestionInformes ventana = Abrir(id))
@@ -263,7 +263,7 @@ namespace Modulo_Informes.Tests
         }
 
         [Fact]
-        public void Trabajo8_BuscarInformes()
+        public void BuscarInformes()
         {
             List<string> todos = null, filtrados = null;
             List<object> modulos = null;
@@ -277,7 +277,7 @@ namespace Modulo_Informes.Tests
                 var modulo = (ComboBox)editores.Single(x => x.Key.Campo == "IDModulo").Value;
                 modulos = modulo.Items.Cast<ParCombo>().Select(x => x.Valor).ToList();
                 modulo.SelectedIndex = 1;
-                ((Button)buscador.AcceptButton).PerformClick();
+                buscador.AcceptButton.PerformClick();
                 filtrados = nombres(rejilla);
                 rejilla.CurrentCell = rejilla.Rows[0].Cells[0];
                 Llamar(buscador, "Aceptar");
@@ -294,7 +294,7 @@ namespace Modulo_Informes.Tests
         }
 
         [Fact]
-        public void Trabajo9_CambiosSinGuardarAlCerrar()
+        public void CambiosSinGuardarAlCerrar()
         {
             int id = CrearInforme();
             using (var dialogos = new Dialogos())
